@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ADButton : DCAnimSimpleObject {
+
+	// Use this for initialization
+	public override void startup() {
+		base.startup();
+	}
+}

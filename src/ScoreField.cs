@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class ScoreField {
+	public int rankNum;
+	public string pName;
+	public string score;
+}

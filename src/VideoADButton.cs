@@ -1,0 +1,101 @@
+using UnityEngine;
+using System.Collections;
+using System;
+
+/// <summary>
+/// Rewarded video button, visible only while daily views remain and an ad is ready.
+/// </summary>
+public class VideoADButton : DCAnimSimpleObject {
+
+    UserData userData;
+    /// <summary>
+    /// Skips the first OnEnable, which runs right after Awake before the server check finishes; the
+    /// coroutine sets visibility instead.
+    /// </summary>
+    bool isFirst = false;
+
+    void Awake()
+    {
+        userData = GameControl.Instance.userData;
+        StartCoroutine("dailyServerCheck");
+    }
+
+    void OnEnable()
+    {
+        if (isFirst)
+        {
+            if (userData.AdRubyNum > 0)
+            {
+                gameObject.SetActive(UnityAdsHelper.isReady(null));
+            }
+            else
+            {
+                gameObject.SetActive(false);
+            }
+        }
+        isFirst = true;
+    }
+    
+    public void ButtonActShowVideo()
+    {
+        UnityAdsHelper.ShowAd(null, true);
+        // Both result handlers unsubscribe both events, so each showing rewards or reports once.
+        UnityAdsHelper.OnADFinished.OnAction += ADFinished;
+        UnityAdsHelper.OnADFailed.OnAction += ADFailed;
+        // Hiding the button blocks a second tap while the ad plays.
+        gameObject.SetActive(false);
+    }
+
+    void ADFinished()
+    {
+        UnityAdsHelper.OnADFinished.OnAction -= ADFinished;
+        UnityAdsHelper.OnADFailed.OnAction -= ADFailed;
+        // A finished view uses one daily view and grants 5 rubies.
+        userData.AdRubyNum--;
+        userData.RubyNum += 5;
+        DCObjectProvider.Instance.startupObject(DCObjectType.rubyAddMsg, "success");
+        GameControl.Instance.saveUserData();
+    }
+
+    void ADFailed()
+    {
+        UnityAdsHelper.OnADFinished.OnAction -= ADFinished;
+        UnityAdsHelper.OnADFailed.OnAction -= ADFailed;
+        DCObjectProvider.Instance.startupObject(DCObjectType.rubyAddMsg, "faild");
+    }
+
+    IEnumerator dailyServerCheck()
+    {
+        UnityEngine.WWW www = new UnityEngine.WWW("http://gameserver.example/game/date.php");      
+        
+        yield return www;
+        
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            // On a request error the button stays hidden and the daily count is not reset.
+            gameObject.SetActive(false);
+            yield break;
+        }
+
+        DateTime ServerDT = Convert.ToDateTime(www.text);
+        // The date part as OADate is a whole day number; a larger value than the stored one means
+        // a new day, which restores 3 views.
+        double serverTime = ServerDT.Date.ToOADate();
+        double dataTime = userData.DailyAdDay;
+        if (serverTime > dataTime)
+        {
+            userData.AdRubyNum = 3;
+            userData.DailyAdDay = serverTime;
+            GameControl.Instance.saveUserData();
+        }
+        
+        if (userData.AdRubyNum > 0)
+        {
+            gameObject.SetActive(UnityAdsHelper.isReady(null));
+        }
+        else
+        {
+            gameObject.SetActive(false);
+        }
+    }
+}
