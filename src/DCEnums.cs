@@ -263,6 +263,8 @@ public enum DCPlayerType {
 public enum TransState
 {
 	ready,
+	standby = ready,	//! the name UserDataControl's queue reads; same value
+	waiting = ready,	//! the name GPGSControl's queue reads; same value
 	transmit,
 	complete,
 }

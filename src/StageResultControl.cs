@@ -300,41 +300,41 @@ public class StageResultControl : DCAnimSimpleObject {
 				// isStart is true only between a startup and the next quit. Showing the screen
 				// again without quitting does not resubmit the scores.
 				if(!isStart){
-					GPGSControl.Instance.addTransmit("submitScore", GameControl.Instance.gameInfo.TotalScore);
-					GPGSControl.Instance.addTransmit("dailyLeaderBoard");
-					GPGSControl.Instance.addTransmit("leaderboardUpdate");
+					GPGSControl.Instance.addTransmit("submitScore", GameControl.Instance.gameInfo.TotalScore, 0);
+					GPGSControl.Instance.addTransmit("dailyLeaderBoard", 0);
+					GPGSControl.Instance.addTransmit("leaderboardUpdate", 0);
 				}
 				break;
 			case DCGameMode.kokMode:
 				updateDataKOKMode();
 				if(!isStart){
-					GPGSControl.Instance.addTransmit("submitKOKScore", GameControl.Instance.gameInfo.TotalScore);
-					GPGSControl.Instance.addTransmit("dailyKOKLeaderBoard");
-					GPGSControl.Instance.addTransmit("leaderboardUpdate");
+					GPGSControl.Instance.addTransmit("submitKOKScore", GameControl.Instance.gameInfo.TotalScore, 0);
+					GPGSControl.Instance.addTransmit("dailyKOKLeaderBoard", 0);
+					GPGSControl.Instance.addTransmit("leaderboardUpdate", 0);
 				}
 				break;
 			case DCGameMode.singleMode:
 				updateDataSingleMode();
 				if(!isStart){
-					GPGSControl.Instance.addTransmit("submitSingleScore", GameControl.Instance.gameInfo.TotalScore);
-					GPGSControl.Instance.addTransmit("dailySingleLeaderBoard");
-					GPGSControl.Instance.addTransmit("leaderboardUpdate");
+					GPGSControl.Instance.addTransmit("submitSingleScore", GameControl.Instance.gameInfo.TotalScore, 0);
+					GPGSControl.Instance.addTransmit("dailySingleLeaderBoard", 0);
+					GPGSControl.Instance.addTransmit("leaderboardUpdate", 0);
 				}
 				break;
 			case DCGameMode.masterMode:
 				updateDataMasterMode();
 				if(!isStart){
-					GPGSControl.Instance.addTransmit("submitMasterScore", GameControl.Instance.gameInfo.TotalScore);
-					GPGSControl.Instance.addTransmit("dailyMasterLeaderBoard");
-					GPGSControl.Instance.addTransmit("leaderboardUpdate");
+					GPGSControl.Instance.addTransmit("submitMasterScore", GameControl.Instance.gameInfo.TotalScore, 0);
+					GPGSControl.Instance.addTransmit("dailyMasterLeaderBoard", 0);
+					GPGSControl.Instance.addTransmit("leaderboardUpdate", 0);
 				}
 				break;
 			case DCGameMode.huntingMode:
 				updateDataHuntingMode();
 				if(!isStart){
-					GPGSControl.Instance.addTransmit("submitHuntingScore", GameControl.Instance.gameInfo.TotalScore);
-					GPGSControl.Instance.addTransmit("dailyHuntingLeaderBoard");
-					GPGSControl.Instance.addTransmit("leaderboardUpdate");
+					GPGSControl.Instance.addTransmit("submitHuntingScore", GameControl.Instance.gameInfo.TotalScore, 0);
+					GPGSControl.Instance.addTransmit("dailyHuntingLeaderBoard", 0);
+					GPGSControl.Instance.addTransmit("leaderboardUpdate", 0);
 				}
 				break;
 		}

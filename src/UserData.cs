@@ -217,7 +217,7 @@ public class UserData {
 	}
 
 	public int getCheckPointCount() {
-		if (GameControl.Instance.gameMode == DCGameMode.planNormalMode) {
+		if (GameControl.Instance.gameMode == DCGameMode.singleMode) {
 			if (normalCheckPoint != null)
 				return normalCheckPoint.Count;
 		} else if (GameControl.Instance.gameMode == DCGameMode.classicMode) {
@@ -233,7 +233,7 @@ public class UserData {
 	public CheckPoint getCheckPointRecord(int stageNum, bool isModeCheck) {
 		// Normal mode uses its own list only when the mode check is asked for. Otherwise the
 		// classic list is used.
-		if (isModeCheck && GameControl.Instance.gameMode == DCGameMode.planNormalMode)
+		if (isModeCheck && GameControl.Instance.gameMode == DCGameMode.singleMode)
 			return getNormalCheckPointRecord(stageNum);
 		
 		if (checkPoint != null) {
