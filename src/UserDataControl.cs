@@ -47,7 +47,13 @@ public class UserDataControl : MonoBehaviour {
 	
 	
 	void Start() {
+		OnNextSceneEvent += nextScene;
 		StartCoroutine("versionCheck");
+	}
+	
+	//! 로그인과 리더보드 로딩이 끝나면 게임 씬으로 넘어간다.
+	void nextScene() {
+		Application.LoadLevel("game");
 	}
 	
 	void Update() {
