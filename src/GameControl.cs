@@ -569,6 +569,7 @@ public class GameControl : DCObject
 	{
 		
 		layer				= new DCLayer();
+		encryptItemData();
 
 		// Everything is quit before the title opens, so the title starts from an empty layer.
 		allObjectQuit();

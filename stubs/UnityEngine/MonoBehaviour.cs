@@ -13,7 +13,7 @@ namespace UnityEngine
 		/// The lifecycle methods of one script type, found once.
 		sealed class Life
 		{
-			public MethodInfo awake, onEnable, onDisable, start, update, lateUpdate, onDestroy;
+			public MethodInfo awake, onEnable, onDisable, start, update, lateUpdate, onDestroy, onRenderObject;
 		}
 		static Dictionary<Type, Life> lifeCache = new Dictionary<Type, Life>();
 		Life life
@@ -28,6 +28,7 @@ namespace UnityEngine
 				l.onDisable = Messages.find(t, "OnDisable", 0); l.start = Messages.find(t, "Start", 0);
 				l.update = Messages.find(t, "Update", 0); l.lateUpdate = Messages.find(t, "LateUpdate", 0);
 				l.onDestroy = Messages.find(t, "OnDestroy", 0);
+				l.onRenderObject = Messages.find(t, "OnRenderObject", 0);
 				return lifeCache[t] = l;
 			}
 		}
@@ -56,7 +57,13 @@ namespace UnityEngine
 			if (routine != null) StartCoroutine(routine);
 		}
 		internal override void frameUpdate() { if (started) Messages.call(life.update, this, null); }
-		internal override void frameLateUpdate() { if (started) Messages.call(life.lateUpdate, this, null); }
+		/// LateUpdate, then OnRenderObject as the frame is drawn.
+		internal override void frameLateUpdate()
+		{
+			if (!started) return;
+			Messages.call(life.lateUpdate, this, null);
+			if (running) Messages.call(life.onRenderObject, this, null);
+		}
 
 		public static void print(object message) { Debug.Log(message); }
 
