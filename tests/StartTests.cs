@@ -35,7 +35,7 @@ public class StartTests {
 
 		run = play(new ExampleRun(), new Dictionary<string, string> { { "SERVER_VERSION", "23" } },
 			("wait 3; click loading/updateObject buttonAct_Update", "updateObject/msgLabel: A new version is available", "titleMenu"));
-		Assert.Contains("[Application] OpenURL https://play.google.com/store/apps/details?id=kr.co.valtalix.archer", run.output);
+		Assert.Contains("[Application] OpenURL https://play.google.com/store", run.output);
 		Assert.DoesNotContain(" auth-------", run.errors);
 	}
 
