@@ -22,13 +22,13 @@ static class GameScreens
 		screen<GameMenuControl>(DCObjectType.gameMenu);
 		screen<CreditSlotControl>(DCObjectType.credit, null, c => c.gameObject.AddComponent<DCLinkPosition>());
 		screen<PauseMenuControl>(DCObjectType.pauseMenu, "pauseTitle");
-		screen<OptionMenuControl>(DCObjectType.optionMenu, "optionTitle", o =>
+		label(screen<OptionMenuControl>(DCObjectType.optionMenu, "optionTitle", o =>
 		{
 			o.facebookLoginLocclize = label(o.transform, "facebookLoginLabel", "facebookLogin").GetComponent<UILocalize>();
 			o.facebookLoginLabel = o.facebookLoginLocclize.GetComponent<UILabel>();
 			o.twitterLoginLocclize = label(o.transform, "twitterLoginLabel", "twitterLogin").GetComponent<UILocalize>();
 			o.twitterLoginLabel = o.twitterLoginLocclize.GetComponent<UILabel>();
-		});
+		}).loginoutButton[0].transform, "loginLabel", "login");
 		shop();
 		screen<ShopConfirmControl>(DCObjectType.shopConfirm, "shopConfirmMsg");
 		screen<GameOverBtnControl>(DCObjectType.gameOvetBtn, "giveUpMsg");
@@ -132,6 +132,7 @@ static class GameScreens
 				ItemControl item = add<ItemControl>(page.transform, data.ID);
 				item.ID = data.ID;
 				item.parentObject = shop;
+				item.gameObject.AddComponent<UICenterOnClick>();
 				item.transform.localPosition = new Vector3(300 * n++, 0, 0);
 				wire(item).iconPosition.AddComponent<UISprite>().spriteName = data.ID;
 			}

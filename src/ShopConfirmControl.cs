@@ -78,7 +78,7 @@ public class ShopConfirmControl : DCAnimSimpleObject
 		switch(idata.costType)
 		{
 		case ItemData.CostType.coin:
-			if(idata.isSale && GameControl.Instance.IsSale &&  udata.CoinNum < idata.Cost/2)
+			if(idata.isSale && GameControl.Instance.IsSale &&  udata.CoinNum < idata.Cost * 7/10)
 				return ;
 			else if((!idata.isSale || !GameControl.Instance.IsSale) && udata.CoinNum < idata.Cost)
 				return ;

@@ -35,6 +35,7 @@ public static class PlayGameServices
 		PluginDispatcher.later(() =>
 		{
 			player = new GPGPlayerInfo { name = "Player1", playerId = "local" };
+			Console.WriteLine("[GPG] signed in " + player.name);
 			GPGManager.authenticationSucceeded(player.playerId);
 		});
 	}
@@ -47,6 +48,7 @@ public static class PlayGameServices
 	public static void signOut()
 	{
 		player = null;
+		Console.WriteLine("[GPG] signed out");
 	}
 
 	/// The signed-in player, null when signed out.
