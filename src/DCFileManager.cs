@@ -51,10 +51,8 @@ public static class DCFileManager {
 		data.languageName = "English";
 		data.checkPoint = new List<CheckPoint>();
 		data.normalCheckPoint = new List<CheckPoint>();
-		data.kokCheckPoint = new List<CheckPoint>();
 		data.purchasedItem = new List<string> { "BW01" };
 		data.currentEquip = new List<string> { "BW01" };
-		data.flagList = new List<string>();
 		data.masterGameData = new MasterGameData();
 		data.huntGameData = new MasterGameData();
 		//! 생성자는 평문 0을 남기므로 암호화된 형태로 바꾼다.

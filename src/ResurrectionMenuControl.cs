@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The revive offer when the arrows run out (resurrectionMenu, opened by
-/// GameControl.resurrectionStart next to the give-up button). Paying gives back the arrows the set
-/// still needs and play goes on.
+/// GameControl.resurrectionStart next to the give-up button). Paying gives the shots the set still
+/// has (nothing else gives arrows back on a revive) and play goes on.
 /// </summary>
 public class ResurrectionMenuControl : DCAnimSimpleObject {
 	public UILabel	costLabel;
@@ -22,8 +22,7 @@ public class ResurrectionMenuControl : DCAnimSimpleObject {
 		List<int> costs = GameControl.Instance.CheckPointCost;
 		cost = GameControl.Instance.gameMode == DCGameMode.kokMode ? 10
 			: 100 + costs[Mathf.Min(gameInfo.StageNum / 5, costs.Count - 1)];
-		// The shots left in the set, at least one.
-		arrowNum = Mathf.Max(1, 6 - gameInfo.CurrentPlayerStep);
+		arrowNum = 6 - gameInfo.CurrentPlayerStep;
 		costLabel.text = cost.ToString();
 		arrowLabel.text = arrowNum.ToString();
 		base.startup();
