@@ -39,6 +39,7 @@ static class GameScreens
 		{
 			t.scaleAnchor = add<Transform>(t.transform, "anchor");
 			t.TimeObject = add<UISprite>(t.scaleAnchor, "Sprite (circle)");
+			t.TimeObject.spriteName = "timer";
 			t.TimeObject.gameObject.AddComponent<UITweener>();
 		});
 		stageSelect();
@@ -46,7 +47,10 @@ static class GameScreens
 		CheckPointUpdateControl cp = screen<CheckPointUpdateControl>(DCObjectType.checkPointUpdateMenu);
 		string[] cpKeys = { "cpUpdated", "cpBetter", "cpNotBetter" };
 		for (int i = 0; i < cpKeys.Length; i++) label(cp.messageTabs[i].transform, "msgLabel", cpKeys[i]);
-		screen<ScoreboardControl>(DCObjectType.scoreboard);
+		ScoreboardControl board = screen<ScoreboardControl>(DCObjectType.scoreboard);
+		board.zoomTab[0].AddComponent<UISprite>().spriteName = "zoom";
+		board.zoomTab[1].AddComponent<UISprite>().spriteName = "zoom-used";
+		board.zoomTab[1].SetActive(false);
 		screen<IntermediateControl>(DCObjectType.intermediate);
 		StageResultControl result = screen<StageResultControl>(DCObjectType.stageResult, null, r =>
 		{
@@ -164,7 +168,7 @@ static class GameScreens
 	}
 
 	/// Stage select (classic, single): 12 check point cells in gridObject, each button sending its
-	/// number to the page; the page-pop clip.
+	/// number to the page; the page dots and the page-pop clip.
 	static void stageSelect()
 	{
 		StageSelectPageControl page = screen<StageSelectPageControl>(DCObjectType.selectStage, "stageSelectTitle");
@@ -178,6 +182,7 @@ static class GameScreens
 			cell.checkpointBtn.gameObject.AddComponent<DCSimpltButton>().target = page;
 			page.checkPointBtn[i] = cell;
 		}
+		foreach (UISprite dot in page.pageIndicator) dot.spriteName = "page";
 		anim(page.pagePopAnimAnchor, null, clip("ui-stageSelect-pagePop", 0.3f));
 	}
 
