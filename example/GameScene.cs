@@ -35,6 +35,7 @@ static class GameScene
 		GameScreens.build(add<DCObjectProvider>(root, "Provider").transform, arrow);
 		add<StageDataProvider>(root, "StageDataProvider").stageData = GameData.stages();
 		add<GPGSControl>(root, "GPGSControl");
+		EngineHost.registerAchievements("ACCA_022", "ACCA_023");
 		add<GameCenterControl>(root, "GameCenterControl");
 		root.gameObject.SetActive(true);
 	}

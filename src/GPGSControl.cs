@@ -123,6 +123,8 @@ public class GPGSControl : MonoBehaviour {
 		GPGManager.loadScoresFailedEvent += loadScoresFailedEvent;
 		GPGManager.submitScoreFailedEvent+= submitScoreFailedEvent;
 		GPGManager.submitScoreSucceededEvent+= submitScoreSucceededEvent;
+		GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
+		GPGManager.authenticationFailedEvent += authenticationFailedEvent;
 	}
 	
 	/// <summary>
@@ -146,6 +148,8 @@ public class GPGSControl : MonoBehaviour {
 		GPGManager.loadScoresFailedEvent -= loadScoresFailedEvent;
 		GPGManager.submitScoreFailedEvent -= submitScoreFailedEvent;
 		GPGManager.submitScoreSucceededEvent -= submitScoreSucceededEvent;
+		GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+		GPGManager.authenticationFailedEvent -= authenticationFailedEvent;
 	}
 		
 	

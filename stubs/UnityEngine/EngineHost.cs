@@ -46,6 +46,8 @@ namespace UnityEngine
 			}
 			prefabs[path] = prefab;
 		}
+		/// Registers the game's achievements with the local Social platform (as a store's console holds them).
+		public static void registerAchievements(params string[] ids) { Social.catalogue.UnionWith(ids); }
 		/// Runs the action at the start of the next frame (stand-ins use it for results that arrive later).
 		public static void nextFrame(Action action) { nextActions.Add(action); }
 		public static void keyDown(string key) { keysNext.Add(key.ToLowerInvariant()); }

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.Social, UnityEngine.SocialPlatforms): a local platform — sign-in as a local user,
-// achievements and scores kept in memory per id; every callback comes on the next frame; the Show* calls are logged.
+// achievements and scores kept in memory per id; callbacks come on the next frame, but the achievement descriptions (the
+// game's achievements the host registers) are at hand and answered in the call; the Show* calls are logged.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
@@ -112,6 +113,8 @@ namespace UnityEngine
 		static LocalUser local = new LocalUser();
 		static Dictionary<string, Achievement> achievements = new Dictionary<string, Achievement>();
 		static Dictionary<string, Score> bestScores = new Dictionary<string, Score>();
+		/// The game's achievements as the platform knows them (EngineHost.registerAchievements).
+		internal static HashSet<string> catalogue = new HashSet<string>();
 
 		public static ILocalUser localUser { get { return local; } }
 
@@ -138,6 +141,7 @@ namespace UnityEngine
 					if (!achievements.TryGetValue(achievementID, out a)) achievements[achievementID] = a = new Achievement { id = achievementID };
 					a.percentCompleted = Math.Max(a.percentCompleted, progress);
 					a.lastReportedDate = DateTime.Now;
+					Console.WriteLine("[Social] ReportProgress " + achievementID + " " + a.percentCompleted);
 				}
 				if (callback != null) callback(local.signedIn);
 			});
@@ -163,15 +167,14 @@ namespace UnityEngine
 			later(() => { if (callback != null) callback(new List<IAchievement>(achievements.Values).ToArray()); });
 		}
 
-		/// The descriptions of the achievements reported so far (the local platform has no catalogue).
+		/// The descriptions of the registered achievements and of those reported so far, answered at once.
 		public static void LoadAchievementDescriptions(Action<IAchievementDescription[]> callback)
 		{
-			later(() =>
-			{
-				List<IAchievementDescription> list = new List<IAchievementDescription>();
-				foreach (string id in achievements.Keys) list.Add(new AchievementDescription { id = id });
-				if (callback != null) callback(list.ToArray());
-			});
+			HashSet<string> ids = new HashSet<string>(catalogue);
+			ids.UnionWith(achievements.Keys);
+			List<IAchievementDescription> list = new List<IAchievementDescription>();
+			foreach (string id in ids) list.Add(new AchievementDescription { id = id });
+			if (callback != null) callback(list.ToArray());
 		}
 
 		public static void LoadScores(string board, Action<IScore[]> callback) { later(() => { if (callback != null) callback(ranked(board)); }); }
@@ -179,6 +182,6 @@ namespace UnityEngine
 		public static void ShowAchievementsUI() { Console.WriteLine("[Social] ShowAchievementsUI"); }
 		public static void ShowLeaderboardUI() { Console.WriteLine("[Social] ShowLeaderboardUI"); }
 
-		internal static void reset() { local = new LocalUser(); achievements.Clear(); bestScores.Clear(); }
+		internal static void reset() { local = new LocalUser(); achievements.Clear(); bestScores.Clear(); catalogue.Clear(); }
 	}
 }
