@@ -1353,7 +1353,7 @@ public class GameControl : DCObject
 			DCObjectProvider.Instance.quitObject(DCObjectType.scoreboard);
 		}
 
-		else if(gameMode == DCGameMode.masterMode && gameMode == DCGameMode.huntingMode)
+		else if(gameMode == DCGameMode.masterMode || gameMode == DCGameMode.huntingMode)
 		{
 			userData.CoinNum 			+= gameInfo.getBonusCoin();
 			this.saveUserData();
@@ -1819,6 +1819,8 @@ public class GameControl : DCObject
 					nextGameStep(DCGameStep.oppPlay2);
 				}
 				break;
+			case DCGameMode.singleMode:
+			case DCGameMode.huntingMode:
 			case DCGameMode.masterMode:
 				nextGameStep(DCGameStep.stageResult);
 				// Returns before the scoreboard restart because stageResultStart has already

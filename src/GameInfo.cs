@@ -284,11 +284,11 @@ public class GameInfo {
 			}
 		}
 		// CurrentPlayerStep is already advanced, so the three slots checked end at the arrow just
-		// scored. In KOK mode the step counts within the set but this read uses no set offset.
+		// scored.
 		if(CurrentPlayerStep >= 3) {
 			bool showMiddle = true;
 			for(int i=0;i<middleRow.Length;i++) {
-				if(middleRow[i] != getStagePlayerScore(i+(CurrentPlayerStep-3))) {
+				if(middleRow[i] != getStagePlayerScore(i+(CurrentPlayerStep-3)+kokSetTime*6)) {
 					showMiddle = false;
 					break;
 				}

@@ -39,7 +39,8 @@ public class ScoreboardControl : DCAnimSimpleObject {
 	}
 
 	/// <summary>
-	/// Shots not yet taken stay blank; King of Kings shows the current set's arrows.
+	/// Shots not yet taken stay blank, opponent arrows show only in the versus modes; King of Kings
+	/// shows the current set's arrows.
 	/// </summary>
 	public void	updateScore() {
 		GameInfo gameInfo = GameControl.Instance.gameInfo;
@@ -53,7 +54,7 @@ public class ScoreboardControl : DCAnimSimpleObject {
 		}
 		for(int i = 0; i < oppScoreLabels.Length; i++) {
 			int score = isKOK ? gameInfo.getStageOppKOKScore(i) : gameInfo.getStageOppScore(i);
-			oppScoreLabels[i].text = i < gameInfo.CurrentOppStep ? score.ToString() : string.Empty;
+			oppScoreLabels[i].text = isVersus && i < gameInfo.CurrentOppStep ? score.ToString() : string.Empty;
 		}
 		playerTotalLabel.text = gameInfo.getStageTotalScoreOfPlayer().ToString();
 		oppTotalLabel.text = isVersus ? gameInfo.getStageTotalScoreOfOpp().ToString() : string.Empty;
