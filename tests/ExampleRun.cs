@@ -16,8 +16,8 @@ public class ExampleRun {
 		this.dataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "archery-test-" + Guid.NewGuid().ToString("N"));
 	}
 
-	//! 명령들을 넣고 예제를 돌린다. 환경 설정을 더할 수 있다.
-	public ExampleRun run(string commands, Dictionary<string, string> env = null) {
+	//! 이 저장 폴더와 환경 설정으로 예제를 띄울 준비.
+	public ProcessStartInfo startInfo(Dictionary<string, string> env) {
 		string dll = Path.Combine(AppContext.BaseDirectory, "Example.dll");
 		ProcessStartInfo info = new ProcessStartInfo("dotnet", "\"" + dll + "\"") {
 			RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,
@@ -28,6 +28,12 @@ public class ExampleRun {
 		if(env != null) {
 			foreach(KeyValuePair<string, string> pair in env)	info.Environment[pair.Key] = pair.Value;
 		}
+		return info;
+	}
+
+	//! 명령들을 넣고 예제를 돌린다. 환경 설정을 더할 수 있다.
+	public ExampleRun run(string commands, Dictionary<string, string> env = null) {
+		ProcessStartInfo info = startInfo(env);
 		using(Process process = Process.Start(info)) {
 			var errorRead = process.StandardError.ReadToEndAsync();
 			var outRead = process.StandardOutput.ReadToEndAsync();

@@ -135,13 +135,7 @@ public class ModeTests {
 		readonly Process process;
 
 		public LiveRun(string dataDir, Dictionary<string, string> env) {
-			ProcessStartInfo info = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "Example.dll") + "\"") {
-				RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,
-				WorkingDirectory = AppContext.BaseDirectory,
-			};
-			info.Environment["GAME_DATA_DIR"] = dataDir;
-			info.Environment.Remove("WWW_REDIRECT");
-			foreach(KeyValuePair<string, string> pair in env)	info.Environment[pair.Key] = pair.Value;
+			ProcessStartInfo info = new ExampleRun(dataDir).startInfo(env);
 			process = Process.Start(info);
 			process.BeginErrorReadLine();
 		}
