@@ -26,7 +26,7 @@ static class SceneBuilder
 		{ "TrophyCollectionControl.kokGameNumLabel", 4 }, { "TrophySimpleControl.trophyNumLabel", 4 }, { "RankControl.rankLabel", 5 },
 		{ "RankControl.scoreLabel", 5 }, { "TitleBgControl.statusObjects", 3 }, { "TitleMenuControl.facebookBtn", 2 },
 		{ "TitleMenuControl.twitterBtn", 2 }, { "OptionMenuControl.loginoutButton", 2 }, { "MoreRankControl.titleObject", 5 },
-		{ "MoreRankControl.itemObject", 8 }, { "ScoreboardControl.playerSetLabels", 3 }, { "ScoreboardControl.oppSetLabels", 3 },
+		{ "MoreRankControl.itemObject", 8 },
 		{ "ScoreboardControl.zoomTab", 2 }, { "CheckPointUpdateControl.messageTabs", 3 }, { "CheckPointUpdateControl.buttonTabs", 2 },
 		{ "StageResultControl.btnCollectTab", 3 }, { "StageResultControl.modeTab", 2 }, { "HelpControl.pageContents", 4 },
 		{ "TargetStandControl.typeTab", 2 }, { "PerfectGoldMsgControl.reminRuby", 3 }, { "PerfectGoldMsgControl.startTween", 1 },
@@ -37,7 +37,6 @@ static class SceneBuilder
 	/// show only with it; a button caption is "Class.XLabel".
 	static readonly Dictionary<string, string> panels = new Dictionary<string, string>
 	{
-		{ "ScoreboardControl.playerSetLabels", "kokInfo" }, { "ScoreboardControl.oppSetLabels", "kokInfo" },
 		{ "ScoreboardControl.missionLabel", "missionInfo" }, { "ScoreboardControl.zoomTab", "zoomButton" }, { "ScoreboardControl.zoomLabel", "zoomButton" },
 		{ "StageStartInfoControl.playNameLabel", "modeTab[0]" }, { "StageStartInfoControl.oppNameLabel", "modeTab[0]" },
 		{ "StageStartInfoControl.arrowNumLabel", "modeTab[1]" }, { "StageStartInfoControl.arrowNumSingleLabel", "modeTab[2]" },

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -18,18 +17,14 @@ public static class DCFileManager {
 	}
 
 	/// <summary>
-	/// The saved object, or the defaults when there is no readable file.
+	/// The saved object, or the defaults when there is no file.
 	/// </summary>
 	public static object	readFileBody(string name) {
 		string path = filePath(name);
 		object body;
 		if(cache.TryGetValue(path, out body))	return body;
 		if(File.Exists(path)) {
-			try {
-				using(FileStream fs = File.OpenRead(path))	body = new BinaryFormatter().Deserialize(fs);
-			} catch(Exception e) {
-				Debug.LogWarning("unreadable save file " + path + ": " + e.Message);
-			}
+			using(FileStream fs = File.OpenRead(path))	body = new BinaryFormatter().Deserialize(fs);
 		}
 		if(body == null)	body = defaultBody(name);
 		cache[path] = body;

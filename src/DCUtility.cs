@@ -60,8 +60,7 @@ public static class DCUtility {
 	public static void	soundPop(GameObject obj, string name) {
 		AudioSource source = obj.GetComponent<AudioSource>();
 		if(source == null)	source = obj.AddComponent<AudioSource>();
-		AudioClip clip = Resources.Load("sound/" + name) as AudioClip;
-		source.clip = clip != null ? clip : AudioClip.Create(name, 1, 1, 44100, false, false);
+		source.clip = Resources.Load("sound/" + name) as AudioClip;
 		source.Play();
 	}
 

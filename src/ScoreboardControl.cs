@@ -2,8 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The scoreboard during play (scoreboard): the six arrows and totals of the player and the
-/// opponent, arrows left, combo and stage; in King of Kings each set's totals, in the event game
-/// the mission range. Its zoom button zooms in once a shot.
+/// opponent, arrows left, combo and stage; in the event game the mission range. Its zoom button zooms in once a shot.
 /// </summary>
 public class ScoreboardControl : DCAnimSimpleObject {
 	public UILabel[]	playerScoreLabels;		//! 플레이어의 여섯 발.
@@ -13,10 +12,6 @@ public class ScoreboardControl : DCAnimSimpleObject {
 	public UILabel		remainArrowLabel;
 	public UILabel		comboLabel;
 	public UILabel		stageNumLabel;
-
-	public GameObject	kokInfo;				//! 킹오브킹에서만 보인다.
-	public UILabel[]	playerSetLabels;		//! 킹오브킹 세트별 합계 (세 세트).
-	public UILabel[]	oppSetLabels;
 
 	public GameObject	missionInfo;			//! 이벤트 게임에서만 보인다.
 	public UILabel		missionLabel;
@@ -29,10 +24,8 @@ public class ScoreboardControl : DCAnimSimpleObject {
 
 	public override void	startup() {
 		GameInfo gameInfo = GameControl.Instance.gameInfo;
-		// The events ignore a handler already added, so restarting adds nothing twice.
 		gameInfo.OnArrowChange += updateScore;
 		gameInfo.OnComboChange += updateScore;
-		kokInfo.SetActive(GameControl.Instance.gameMode == DCGameMode.kokMode);
 		updateScore();
 		updateMission();
 		base.startup();
@@ -59,25 +52,9 @@ public class ScoreboardControl : DCAnimSimpleObject {
 		playerTotalLabel.text = gameInfo.getStageTotalScoreOfPlayer().ToString();
 		oppTotalLabel.text = isVersus ? gameInfo.getStageTotalScoreOfOpp().ToString() : string.Empty;
 
-		if(isKOK) {
-			for(int s = 0; s < playerSetLabels.Length; s++) {
-				playerSetLabels[s].text = s <= gameInfo.kokSetTime ? setTotal(gameInfo, s, true).ToString() : string.Empty;
-				oppSetLabels[s].text = s <= gameInfo.kokSetTime ? setTotal(gameInfo, s, false).ToString() : string.Empty;
-			}
-		}
-
 		remainArrowLabel.text = gameInfo.RemainArrow.ToString();
 		comboLabel.text = gameInfo.ComboCount.ToString();
 		stageNumLabel.text = mode == DCGameMode.eventGame ? string.Empty : gameInfo.StageNum.ToString();
-	}
-
-	//! 킹오브킹 세트 s의 합계 (칸 s*6 ~ s*6+5).
-	int	setTotal(GameInfo gameInfo, int s, bool isPlayer) {
-		int total = 0;
-		for(int i = 0; i < 6; i++) {
-			total += isPlayer ? gameInfo.getStagePlayerScore(s * 6 + i) : gameInfo.getStageOppScore(s * 6 + i);
-		}
-		return total;
 	}
 
 	//! 이벤트 게임의 미션 점수 범위.

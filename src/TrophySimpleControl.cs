@@ -22,9 +22,4 @@ public class TrophySimpleControl : DCAnimSimpleObject {
 			trophyNumLabel[t].text = sum.ToString();
 		}
 	}
-
-	public override void	startup() {
-		updateData();
-		base.startup();
-	}
 }

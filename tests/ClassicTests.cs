@@ -17,10 +17,6 @@ public class ClassicTests {
 	//! Dragged briefly: off the centre, still on the target.
 	const string aside = "pointer 540 960\npress Provider/bow\npointer 640 960\nwait 0.1\nrelease Provider/bow\nwait 1\n";
 
-	static string times(string s, int n) {
-		return string.Concat(Enumerable.Repeat(s, n));
-	}
-
 	static int number(string screen, string label) {
 		return int.Parse(Regex.Match(screen, Regex.Escape(label) + @": \+?(\d+)").Groups[1].Value);
 	}
@@ -28,9 +24,9 @@ public class ClassicTests {
 	[Fact]
 	public void ClassicStageToResultRetryGameOverTrophiesAndTitle() {
 		ExampleRun run = new ExampleRun().run(toSelect + "show\nclick Provider/selectStage buttonAct_newStart\nwait 1\nshow\n"
-			+ start + "show\n" + times(hit, 6) + "wait 8\nshow\n"
-			+ "click Provider/stageResult buttonAct_Continue\nwait 1\n" + start + times(miss, 6) + "wait 8\nshow\n"
-			+ "click Provider/stageResult buttonAct_retry\nwait 1\nshow\n" + start + times(miss, 6) + "wait 8\nshow\n"
+			+ start + "show\n" + ExampleRun.times(hit, 6) + "wait 8\nshow\n"
+			+ "click Provider/stageResult buttonAct_Continue\nwait 1\n" + start + ExampleRun.times(miss, 6) + "wait 8\nshow\n"
+			+ "click Provider/stageResult buttonAct_retry\nwait 1\nshow\n" + start + ExampleRun.times(miss, 6) + "wait 8\nshow\n"
 			+ "click Provider/stageResult buttonAct_gameover\nwait 2\nshow\nclick Provider/gameOverMenu buttonAct_Continue\nwait 1\nshow\n"
 			+ "click Provider/trophyCollection buttonAct_Continue\nwait 2\n");
 		string[] s = run.output.Split("--- screen");
@@ -65,9 +61,9 @@ public class ClassicTests {
 	[Fact]
 	public void CheckPointStageUpdatesTheCellThatStartsThereForItsCost() {
 		string toTitle = "click Provider/stageStartInfo buttonAct_continue\nwait 1\nclick Provider/gameMenu buttonAct_pause\nclick Provider/pauseMenu buttonAct_exitGame\nwait 2\n";
-		string win = start + times(hit, 6) + "wait 8\n";
+		string win = start + ExampleRun.times(hit, 6) + "wait 8\n";
 		ExampleRun run = new ExampleRun().run(toSelect + "click Provider/selectStage buttonAct_newStart\nwait 1\n"
-			+ times(win + "click Provider/stageResult buttonAct_Continue\nwait 1\n", 5) + "show\nclick Provider/checkPointUpdateMenu buttonAct_continue\nwait 1\n"
+			+ ExampleRun.times(win + "click Provider/stageResult buttonAct_Continue\nwait 1\n", 5) + "show\nclick Provider/checkPointUpdateMenu buttonAct_continue\nwait 1\n"
 			+ toTitle + "click Provider/titleMenu buttonAct_start\nwait 1\nclick Provider/selectGame buttonAct_classic\nwait 1\nshow\n"
 			+ "click Provider/selectStage/gridObject/checkPointBtn[0]/checkpointBtn OnClick\nwait 1\n" + start + "show\n" + toTitle);
 		string[] s = run.output.Split("--- screen");

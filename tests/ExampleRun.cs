@@ -49,6 +49,11 @@ public class ExampleRun {
 		return this;
 	}
 
+	//! 같은 명령들을 n번.
+	public static string times(string commands, int n) {
+		return string.Concat(System.Linq.Enumerable.Repeat(commands, n));
+	}
+
 	/// <summary>
 	/// The last screen `show` printed.
 	/// </summary>

@@ -153,7 +153,7 @@ public class ModeTests {
 		public void Dispose() {
 			process.StandardInput.Close();
 			process.StandardOutput.ReadToEnd();
-			process.WaitForExit(60000);
+			if(!process.WaitForExit(60000))	process.Kill(true);
 		}
 	}
 }

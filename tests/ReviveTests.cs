@@ -12,10 +12,6 @@ public class ReviveTests {
 	const string nine = "pointer 500 500\npress Provider/bow\npointer 900 1500\nrelease Provider/bow\nwait 2\npress Provider/bow\nrelease Provider/bow\nwait 1\n";
 	const string video = "click Provider/videoAdButton ButtonActShowVideo\nwait 1\nclick Provider/backMenu buttonAct_back\nwait 1\nclick Provider/titleMenu buttonAct_start\nwait 1\n";
 
-	static string times(string s, int n) {
-		return string.Concat(System.Linq.Enumerable.Repeat(s, n));
-	}
-
 	[Fact]
 	public void RevivePaysOnceGivesTheSetsShotsAndPlaysOn() {
 		// 10 rubies from two videos buy 1000 coins; master stage 1 ends with one arrow, stage 2
@@ -24,9 +20,9 @@ public class ReviveTests {
 			+ "click Provider/shopConfirm buttonAct_OK\nwait 1\nclick Provider/shopMenu buttonAct_close\nwait 1\n";
 		ExampleRun run = new ExampleRun().run("wait 3\nclick Provider/titleMenu buttonAct_start\nwait 1\n" + video + video + buyCoins
 			+ "click Provider/selectGame buttonAct_master\nwait 1\nclick Provider/selectMasterStart buttonAct_newGame\nwait 1\n"
-			+ "click Provider/stageStartInfo OnClick\nwait 4\n" + nine + times(miss, 5)
-			+ "click Provider/stageResult buttonAct_Continue\nwait 1\nclick Provider/stageStartInfo OnClick\nwait 4\n" + times(miss, 2)
-			+ "show\nclick Provider/resurrectionMenu buttonAct_resurrection\nwait 2\nshow\n" + miss + "show\n" + times(miss, 3)
+			+ "click Provider/stageStartInfo OnClick\nwait 4\n" + nine + ExampleRun.times(miss, 5)
+			+ "click Provider/stageResult buttonAct_Continue\nwait 1\nclick Provider/stageStartInfo OnClick\nwait 4\n" + ExampleRun.times(miss, 2)
+			+ "show\nclick Provider/resurrectionMenu buttonAct_resurrection\nwait 2\nshow\n" + miss + "show\n" + ExampleRun.times(miss, 3)
 			+ "show\nclick Provider/gameOverMenu buttonAct_Continue\nwait 1\nclick Provider/trophyCollection buttonAct_Continue\nwait 2\n");
 		string[] screens = run.output.Split("--- screen");
 		Assert.Contains("resurrectionMenu/costLabel: 100", screens[1]);
@@ -42,7 +38,7 @@ public class ReviveTests {
 
 	[Fact]
 	public void ReviveWithoutCoinsOpensNotEnoughAndGiveUpEndsTheGame() {
-		ExampleRun run = new ExampleRun().run(masterStart + times(miss, 6)
+		ExampleRun run = new ExampleRun().run(masterStart + ExampleRun.times(miss, 6)
 			+ "click Provider/resurrectionMenu buttonAct_resurrection\nwait 1\nshow\nclick Provider/switchDlg buttonAct_no\nwait 1\n"
 			+ "click Provider/gameOvetBtn buttonAct_OK\nwait 2\n");
 		string[] screens = run.output.Split("--- screen");

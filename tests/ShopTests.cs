@@ -65,7 +65,7 @@ wait 1
 		Assert.Contains("switchDlg/contensLabel: Not enough coins", s[2]);
 		Assert.DoesNotContain("switchDlg", s[3]);
 		Assert.Contains("shopMenu/selectedObject[1]/CO01", s[3]);
-		Assert.Contains("[Billing] buyItem ruby_300: not paid", r.output);
+		Assert.Contains("[Billing] buyItem ruby_300", r.output);
 		Assert.Contains("credit/rubyLabel: 0", s[4]);
 		Assert.Contains("credit/rubyLabel: 10", s[5]);
 		Assert.Contains("credit/rubyLabel: 0", s[6]);

@@ -27,6 +27,6 @@ public static class UnityAdsHelper
 	public static void ShowAd(string zone, bool isRewarded)
 	{
 		Console.WriteLine("[Ads] ShowAd " + (zone ?? "default"));
-		PluginDispatcher.later(OnADFinished.fire);
+		UnityEngine.EngineHost.nextFrame(OnADFinished.fire);
 	}
 }

@@ -5,10 +5,4 @@ public static class IAPManager
 {
 	/// Raised with the product id when a purchase is paid.
 	public static event Action<string> _onInAppOK;
-
-	/// Raises _onInAppOK; only a test's own call does this, the billing stand-in never pays.
-	public static void raiseInAppOK(string productId)
-	{
-		if (_onInAppOK != null) _onInAppOK(productId);
-	}
 }

@@ -15,24 +15,10 @@ public static class PlayGameServices
 	static HashSet<string> unlocked = new HashSet<string>();
 	static Dictionary<string, int> steps = new Dictionary<string, int>();
 
-	/// Ids of the unlocked achievements.
-	public static IReadOnlyCollection<string> unlockedAchievements { get { return unlocked; } }
-	/// Steps summed per incremental achievement id.
-	public static IReadOnlyDictionary<string, int> achievementSteps { get { return steps; } }
-
-	/// Signs out and forgets all scores and achievements (for tests).
-	public static void reset()
-	{
-		player = null;
-		boards.Clear();
-		unlocked.Clear();
-		steps.Clear();
-	}
-
 	/// Signs in as the local player ("Player1", id "local") on a later frame.
 	public static void authenticate()
 	{
-		PluginDispatcher.later(() =>
+		UnityEngine.EngineHost.nextFrame(() =>
 		{
 			player = new GPGPlayerInfo { name = "Player1", playerId = "local" };
 			Console.WriteLine("[GPG] signed in " + player.name);
@@ -60,17 +46,17 @@ public static class PlayGameServices
 	/// Keeps the score with its time under the leaderboard.
 	public static void submitScore(string leaderboardId, long score)
 	{
-		if (player == null) { PluginDispatcher.later(() => GPGManager.submitScoreFailed(leaderboardId, "not signed in")); return; }
+		if (player == null) { UnityEngine.EngineHost.nextFrame(() => GPGManager.submitScoreFailed(leaderboardId, "not signed in")); return; }
 		if (!boards.ContainsKey(leaderboardId)) boards[leaderboardId] = new List<Submission>();
 		boards[leaderboardId].Add(new Submission { playerId = player.playerId, name = player.name, value = score, time = DateTime.Now });
 		Dictionary<string, object> report = new Dictionary<string, object> { { "leaderboardId", leaderboardId }, { "score", score } };
-		PluginDispatcher.later(() => GPGManager.submitScoreSucceeded(leaderboardId, report));
+		UnityEngine.EngineHost.nextFrame(() => GPGManager.submitScoreSucceeded(leaderboardId, report));
 	}
 
 	/// Each player's best score in the time scope (today, last 7 days, all time), ranked from 1 = highest.
 	public static void loadScoresForLeaderboard(string leaderboardId, GPGLeaderboardTimeScope timeScope, bool isSocial, bool personalWindow)
 	{
-		if (player == null) { PluginDispatcher.later(() => GPGManager.loadScoresFailed(leaderboardId, "not signed in")); return; }
+		if (player == null) { UnityEngine.EngineHost.nextFrame(() => GPGManager.loadScoresFailed(leaderboardId, "not signed in")); return; }
 		DateTime now = DateTime.Now;
 		List<Submission> all;
 		boards.TryGetValue(leaderboardId, out all);
@@ -80,7 +66,7 @@ public static class PlayGameServices
 			.OrderByDescending(s => s.value)
 			.Select((s, i) => new GPGScore { rank = i + 1, value = s.value, playerId = s.playerId, displayName = s.name })
 			.ToList();
-		PluginDispatcher.later(() => GPGManager.loadScoresSucceeded(scores));
+		UnityEngine.EngineHost.nextFrame(() => GPGManager.loadScoresSucceeded(scores));
 	}
 
 	public static void unlockAchievement(string achievementId, bool showsCompletionNotification)

@@ -6,12 +6,6 @@ public class UITweener : MonoBehaviour
 	public float duration = 1f;
 	float mFactor;
 
-	/// How far the tween has played, 0..1.
-	public float tweenFactor
-	{
-		get { return mFactor; }
-	}
-
 	/// Rewinds to the start.
 	public void ResetToBeginning()
 	{

@@ -25,7 +25,6 @@ namespace UnityEngine
 				return dir;
 			}
 		}
-		public static string loadedLevelName { get { return EngineHost.loadedLevel; } }
 		public static void LoadLevel(string name) { EngineHost.loadScene(name); }
 		public static void OpenURL(string url) { Console.WriteLine("[Application] OpenURL " + url); }
 		public static void Quit() { Console.WriteLine("[Application] Quit"); EngineHost.quitRequested = true; }

@@ -28,7 +28,7 @@ namespace UnityEngine
 		internal override void destroying() { deactivate(); }
 		internal virtual void onEnabled() { }
 		internal virtual void onDisabled() { }
-		/// Frame phases the engine calls on running behaviours: Start, Update, LateUpdate.
+		/// Frame phases the engine calls on running behaviours: Start, Update, then the drawing pass (OnRenderObject).
 		internal virtual void frameStart() { }
 		internal virtual void frameUpdate() { }
 		internal virtual void frameLateUpdate() { }

@@ -15,16 +15,14 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
-		internal string methodName;
 		internal bool done;
 		double resumeAt;
 		WWW www;
-		Coroutine child, waiter;
 		int yieldFrame;
 
-		internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			this.owner = owner; this.routine = routine; this.methodName = methodName;
+			this.owner = owner; this.routine = routine;
 		}
 
 		/// True when the frame is later than the one it yielded in and what it waits for is over.
@@ -33,33 +31,23 @@ namespace UnityEngine
 			get
 			{
 				return Time.frameCount > yieldFrame && Time.scaledTime >= resumeAt - 1e-6
-					&& (www == null || www.isDone) && (child == null || child.done);
+					&& (www == null || www.isDone);
 			}
 		}
 
 		/// Runs the routine to its next yield and records what that yield waits for.
 		internal void step()
 		{
-			resumeAt = 0; www = null; child = null;
+			resumeAt = 0; www = null;
 			try
 			{
-				if (!routine.MoveNext()) { end(); return; }
+				if (!routine.MoveNext()) { done = true; return; }
 			}
-			catch (System.Exception e) { Debug.LogException(e); end(); return; }
+			catch (System.Exception e) { Debug.LogException(e); done = true; return; }
 			yieldFrame = Time.frameCount;
 			object y = routine.Current;
 			if (y is WaitForSeconds) resumeAt = Time.scaledTime + ((WaitForSeconds)y).seconds;
 			else if (y is WWW) www = (WWW)y;
-			else if (y is Coroutine) child = (Coroutine)y;
-			else if (y is IEnumerator) child = owner.StartCoroutine((IEnumerator)y);
-			if (child != null && !child.done) child.waiter = this;
-		}
-
-		/// Ends the routine; a coroutine waiting for it resumes at once, as in Unity.
-		void end()
-		{
-			done = true;
-			if (waiter != null && waiter.child == this && !waiter.done && !waiter.owner.destroyed && Time.frameCount > waiter.yieldFrame) waiter.step();
 		}
 	}
 }

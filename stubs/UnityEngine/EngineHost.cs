@@ -11,6 +11,7 @@ namespace UnityEngine
 		internal static List<Behaviour> behaviours = new List<Behaviour>();
 		internal static List<Coroutine> coroutines = new List<Coroutine>();
 		internal static List<Invocation> invokes = new List<Invocation>();
+		internal sealed class Invocation { public MonoBehaviour owner; public string method; public double at; public int frame; }
 		internal static List<WWW> requests = new List<WWW>();
 		static List<KeyValuePair<Object, double>> doomed = new List<KeyValuePair<Object, double>>();
 		static List<Action> nextActions = new List<Action>();
@@ -20,9 +21,7 @@ namespace UnityEngine
 		static HashSet<string> keysNext = new HashSet<string>();
 		static string pendingLevel;
 		internal static bool inFrame;
-		internal static string loadedLevel = "";
 
-		internal sealed class Invocation { public MonoBehaviour owner; public string method; public double at; public float rate; public int frame; }
 
 		public static bool quitRequested;
 		/// The pointer position Input.mousePosition reads.
@@ -58,7 +57,6 @@ namespace UnityEngine
 			inFrame = true;
 			Time.frameCount++;
 			Time.scaledTime += Time.deltaTime;
-			Time.realTime += Time.frameLength;
 			keysNow = keysNext; keysNext = new HashSet<string>();
 			WWW.awaitAll();
 			List<Action> actions = nextActions; nextActions = new List<Action>();
@@ -70,11 +68,9 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.done || c.owner.destroyed);
 			foreach (Invocation i in invokes.ToArray())
 			{
-				if (Time.frameCount <= i.frame || Time.scaledTime < i.at - 1e-6 || !invokes.Contains(i)) continue;
-				if (i.rate > 0) i.at += i.rate; else invokes.Remove(i);
-				MethodInfo m = Messages.find(i.owner.GetType(), i.method, 0);
-				if (m == null) Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
-				else if (!i.owner.destroyed) Messages.call(m, i.owner, null);
+				if (Time.frameCount <= i.frame || Time.scaledTime < i.at - 1e-6) continue;
+				invokes.Remove(i);
+				if (!i.owner.destroyed) Messages.call(Messages.find(i.owner.GetType(), i.method, 0), i.owner, null);
 			}
 			foreach (Behaviour b in list) if (b.running && !b.go.isAsset) safe(b.frameLateUpdate);
 			foreach (KeyValuePair<Object, double> d in doomed.ToArray())
@@ -122,7 +118,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray()) if (go.transform.parentT == null) destroyNow(go);
 			objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); requests.Clear();
 			doomed.Clear(); nextActions.Clear(); scenes.Clear(); prefabs.Clear(); keysNow.Clear(); keysNext.Clear();
-			pendingLevel = null; loadedLevel = ""; quitRequested = false; mousePosition = Vector3.zero;
+			pendingLevel = null; quitRequested = false; mousePosition = Vector3.zero;
 			Time.reset(); AudioListener.volume = 1f; Social.reset();
 		}
 
@@ -147,7 +143,6 @@ namespace UnityEngine
 			if (!scenes.TryGetValue(name, out build)) { Debug.LogError("Level '" + name + "' is not registered."); return; }
 			foreach (GameObject go in objects.ToArray())
 				if (go.transform.parentT == null && !go.keepOnLoad && !go.isAsset) destroyNow(go);
-			loadedLevel = name;
 			build();
 		}
 

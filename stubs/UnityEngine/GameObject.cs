@@ -12,8 +12,7 @@ namespace UnityEngine
 		string objectTag = "Untagged";
 
 		public GameObject() : this("New Game Object") { }
-		public GameObject(string name) : this(name, false) { }
-		internal GameObject(string name, bool unused)
+		public GameObject(string name)
 		{
 			this.name = name;
 			trans = new Transform();
@@ -33,8 +32,6 @@ namespace UnityEngine
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -59,24 +56,8 @@ namespace UnityEngine
 			foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
 			return null;
 		}
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components) if (!c.destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
-			return null;
-		}
 		public T[] GetComponents<T>() where T : Component { return collect<T>(typeof(T), false, false).ToArray(); }
-		public Component[] GetComponents(Type type) { return collect<Component>(type, false, false).ToArray(); }
-		public T GetComponentInChildren<T>() where T : Component { return (T)GetComponentInChildren(typeof(T)); }
-		public T GetComponentInChildren<T>(bool includeInactive) where T : Component { return (T)GetComponentInChildren(typeof(T), includeInactive); }
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-		public Component GetComponentInChildren(Type type, bool includeInactive)
-		{
-			List<Component> all = collect<Component>(type, true, includeInactive);
-			return all.Count > 0 ? all[0] : null;
-		}
-		public T[] GetComponentsInChildren<T>() where T : Component { return collect<T>(typeof(T), true, false).ToArray(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return collect<T>(typeof(T), true, includeInactive).ToArray(); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return collect<Component>(type, true, includeInactive).ToArray(); }
 
 		List<T> collect<T>(Type type, bool deep, bool includeInactive) where T : Component
 		{
@@ -91,24 +72,12 @@ namespace UnityEngine
 			if (deep) foreach (Transform child in trans.children) child.gameObject.collectInto(list, type, true, includeInactive);
 		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			if (!Messages.send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
-		}
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-		{
-			bool received = false;
-			foreach (GameObject go in EngineHost.subtree(this))
-				if (go.activeInHierarchy && Messages.send(go, methodName, value)) received = true;
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("BroadcastMessage " + methodName + " has no receiver! (" + name + ")");
 		}
 	}
 

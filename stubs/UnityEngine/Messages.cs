@@ -79,17 +79,5 @@ namespace UnityEngine
 			}
 			return found;
 		}
-
-		/// The parameter type of the first receiver of the message on the object (null: no parameter or no receiver).
-		internal static Type parameterType(GameObject go, string name)
-		{
-			foreach (Component c in go.components)
-			{
-				if (!(c is MonoBehaviour) || c.destroyed) continue;
-				MethodInfo m = find(c.GetType(), name, -1);
-				if (m != null) return m.GetParameters().Length == 1 ? m.GetParameters()[0].ParameterType : null;
-			}
-			return null;
-		}
 	}
 }

@@ -13,7 +13,7 @@ namespace UnityEngine
 		/// The lifecycle methods of one script type, found once.
 		sealed class Life
 		{
-			public MethodInfo awake, onEnable, onDisable, start, update, lateUpdate, onDestroy, onRenderObject;
+			public MethodInfo awake, onEnable, onDisable, start, update, onDestroy, onRenderObject;
 		}
 		static Dictionary<Type, Life> lifeCache = new Dictionary<Type, Life>();
 		Life life
@@ -26,7 +26,7 @@ namespace UnityEngine
 				l = new Life();
 				l.awake = Messages.find(t, "Awake", 0); l.onEnable = Messages.find(t, "OnEnable", 0);
 				l.onDisable = Messages.find(t, "OnDisable", 0); l.start = Messages.find(t, "Start", 0);
-				l.update = Messages.find(t, "Update", 0); l.lateUpdate = Messages.find(t, "LateUpdate", 0);
+				l.update = Messages.find(t, "Update", 0);
 				l.onDestroy = Messages.find(t, "OnDestroy", 0);
 				l.onRenderObject = Messages.find(t, "OnRenderObject", 0);
 				return lifeCache[t] = l;
@@ -46,7 +46,6 @@ namespace UnityEngine
 		{
 			deactivate();
 			if (awoken) Messages.call(life.onDestroy, this, null);
-			CancelInvoke();
 		}
 		internal override void afterClone() { awoken = false; started = false; running = false; }
 		internal override void frameStart()
@@ -57,50 +56,38 @@ namespace UnityEngine
 			if (routine != null) StartCoroutine(routine);
 		}
 		internal override void frameUpdate() { if (started) Messages.call(life.update, this, null); }
-		/// LateUpdate, then OnRenderObject as the frame is drawn.
-		internal override void frameLateUpdate()
-		{
-			if (!started) return;
-			Messages.call(life.lateUpdate, this, null);
-			if (running) Messages.call(life.onRenderObject, this, null);
-		}
+		/// OnRenderObject, as the frame is drawn.
+		internal override void frameLateUpdate() { if (started && running) Messages.call(life.onRenderObject, this, null); }
 
 		public static void print(object message) { Debug.Log(message); }
 
-		public Coroutine StartCoroutine(IEnumerator routine) { return startRoutine(routine, null); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-		public Coroutine StartCoroutine(string methodName, object value)
+		public Coroutine StartCoroutine(IEnumerator routine) { return startRoutine(routine); }
+		public Coroutine StartCoroutine(string methodName)
 		{
-			MethodInfo m = Messages.find(GetType(), methodName, value == null ? 0 : 1) ?? Messages.find(GetType(), methodName, -1);
+			MethodInfo m = Messages.find(GetType(), methodName, 0);
 			if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
 			if (!go.activeInHierarchy) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started because the game object '" + name + "' is inactive!"); return null; }
-			IEnumerator routine = Messages.call(m, this, Messages.argsFor(m, value)) as IEnumerator;
-			return routine == null ? null : startRoutine(routine, methodName);
+			IEnumerator routine = Messages.call(m, this, null) as IEnumerator;
+			return routine == null ? null : startRoutine(routine);
 		}
-		Coroutine startRoutine(IEnumerator routine, string methodName)
+		Coroutine startRoutine(IEnumerator routine)
 		{
 			if (!go.activeInHierarchy) { Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!"); return null; }
-			Coroutine c = new Coroutine(this, routine, methodName);
+			Coroutine c = new Coroutine(this, routine);
 			EngineHost.coroutines.Add(c);
 			c.step();
 			return c;
 		}
-		public void StopCoroutine(string methodName) { stopWhere(c => c.methodName == methodName); }
-		public void StopCoroutine(IEnumerator routine) { stopWhere(c => c.routine == routine); }
 		public void StopAllCoroutines() { stopWhere(c => true); }
+		/// Calls the method by name once, after time seconds of game time.
+		public void Invoke(string methodName, float time)
+		{
+			EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, method = methodName, at = Time.scaledTime + time, frame = Time.frameCount });
+		}
 		void stopWhere(Predicate<Coroutine> match)
 		{
 			foreach (Coroutine c in EngineHost.coroutines) if (c.owner == this && match(c)) c.done = true;
 		}
 
-		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, method = methodName, at = Time.scaledTime + time, rate = repeatRate, frame = Time.frameCount });
-		}
-		public void CancelInvoke() { EngineHost.invokes.RemoveAll(i => i.owner == this); }
-		public void CancelInvoke(string methodName) { EngineHost.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
-		public bool IsInvoking() { return EngineHost.invokes.Exists(i => i.owner == this); }
-		public bool IsInvoking(string methodName) { return EngineHost.invokes.Exists(i => i.owner == this && i.method == methodName); }
 	}
 }

@@ -14,7 +14,6 @@ namespace UnityEngine
 		internal bool destroyed;
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
-		public int GetInstanceID() { return instanceId; }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 		public override bool Equals(object o) { return o is Object ? this == (Object)o : (o == null && destroyed); }
 		public override int GetHashCode() { return instanceId; }
@@ -31,7 +30,6 @@ namespace UnityEngine
 		/// Destroys at the end of the current frame (called between frames: at the end of the next one).
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if ((object)obj != null) EngineHost.destroyLater(obj, t); }
-		public static void DestroyImmediate(Object obj) { if ((object)obj != null) EngineHost.destroyNow(obj); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject go = obj as GameObject ?? (obj is Component ? ((Component)obj).gameObject : null);
@@ -46,7 +44,6 @@ namespace UnityEngine
 		}
 
 		public static Object Instantiate(Object original) { return cloneObject(original, null, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return cloneObject(original, position, rotation); }
 
 		/// Clones the GameObject hierarchy (of a Component: its GameObject) and returns the matching clone. Instance fields
 		/// are copied shallowly (arrays and lists one level, delegates not, as Unity does not serialize them), references into
@@ -75,7 +72,7 @@ namespace UnityEngine
 
 		static GameObject cloneTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
 		{
-			GameObject go = new GameObject(src.name, false);
+			GameObject go = new GameObject(src.name);
 			go.tag = src.tag; go.layer = src.layer; go.selfActive = src.selfActive;
 			map[src] = go; map[src.transform] = go.transform;
 			if (parent != null)

@@ -5,15 +5,10 @@ namespace UnityEngine
 {
 	public static partial class Resources
 	{
-		public static Object Load(string path) { return Load(path, typeof(Object)); }
-		/// The registered prefab, or its component of the asked type; null when there is none.
-		public static Object Load(string path, Type type)
+		public static Object Load(string path)
 		{
 			GameObject prefab;
-			if (!EngineHost.prefabs.TryGetValue(path, out prefab) || prefab.destroyed) return null;
-			if (type.IsInstanceOfType(prefab)) return prefab;
-			return typeof(Component).IsAssignableFrom(type) ? prefab.GetComponent(type) : null;
+			return EngineHost.prefabs.TryGetValue(path, out prefab) ? prefab : null;
 		}
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 	}
 }

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public sealed partial class WWW : IDisposable
+	public sealed partial class WWW
 	{
 		const int budgetMs = 2000;
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromMilliseconds(budgetMs + 500) };
@@ -21,7 +21,6 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			this.url = url;
 			string target = url;
 			string redirect = Environment.GetEnvironmentVariable("WWW_REDIRECT");
 			if (!string.IsNullOrEmpty(redirect) && Uri.IsWellFormedUriString(url, UriKind.Absolute))
@@ -31,13 +30,10 @@ namespace UnityEngine
 			EngineHost.requests.Add(this);
 		}
 
-		public string url { get; private set; }
 		public bool isDone { get { return done; } }
 		/// Null on success; the failure or the non-2xx status otherwise.
 		public string error { get { return done ? failure : null; } }
-		public byte[] bytes { get { return body; } }
 		public string text { get { return Encoding.UTF8.GetString(body); } }
-		public void Dispose() { }
 
 		/// Waits for every outstanding request (each at most 2 s from its start) and records its result.
 		internal static void awaitAll()

@@ -87,8 +87,6 @@ public class iTween : MonoBehaviour
 		if (value is Transform) to = valueOf((Transform)value);
 		else if (value is Vector3) to = (Vector3)value;
 		if (args.Contains("x")) to.x = Convert.ToSingle(args["x"]);
-		if (args.Contains("y")) to.y = Convert.ToSingle(args["y"]);
-		if (args.Contains("z")) to.z = Convert.ToSingle(args["z"]);
 		if (kind == Kind.rotate)
 			to = new Vector3(nearAngle(from.x, to.x), nearAngle(from.y, to.y), nearAngle(from.z, to.z));
 		nodes = new Vector3[] { from, to };
