@@ -21,14 +21,17 @@ static class GameScreens
 		screen<BackMenuControl>(DCObjectType.backMenu);
 		screen<GameMenuControl>(DCObjectType.gameMenu);
 		screen<CreditSlotControl>(DCObjectType.credit, null, c => c.gameObject.AddComponent<DCLinkPosition>());
-		screen<PauseMenuControl>(DCObjectType.pauseMenu, "pauseTitle");
-		label(screen<OptionMenuControl>(DCObjectType.optionMenu, "optionTitle", o =>
+		PauseMenuControl pause = screen<PauseMenuControl>(DCObjectType.pauseMenu, "pauseTitle");
+		pause.soundToggle.onChange = pause.languagePopup.onChange = pause.OptionChange;
+		OptionMenuControl option = screen<OptionMenuControl>(DCObjectType.optionMenu, "optionTitle", o =>
 		{
 			o.facebookLoginLocclize = label(o.transform, "facebookLoginLabel", "facebookLogin").GetComponent<UILocalize>();
 			o.facebookLoginLabel = o.facebookLoginLocclize.GetComponent<UILabel>();
 			o.twitterLoginLocclize = label(o.transform, "twitterLoginLabel", "twitterLogin").GetComponent<UILocalize>();
 			o.twitterLoginLabel = o.twitterLoginLocclize.GetComponent<UILabel>();
-		}).loginoutButton[0].transform, "loginLabel", "login");
+		});
+		label(option.loginoutButton[0].transform, "loginLabel", "login");
+		option.soundToggle.onChange = option.premiumToggle.onChange = option.languagePopup.onChange = option.OptionChange;
 		shop();
 		screen<ShopConfirmControl>(DCObjectType.shopConfirm, "shopConfirmMsg");
 		screen<GameOverBtnControl>(DCObjectType.gameOvetBtn, "giveUpMsg");
@@ -145,9 +148,9 @@ static class GameScreens
 				page.SetActive(toggle.value);
 				if (toggle.value) foreach (UIToggle other in shop.tabToggleList) if (other != toggle) other.value = false;
 			};
-			page.SetActive(false);
+			toggle.value = t == 0;
+			page.SetActive(t == 0);
 		}
-		shop.tabToggleList[0].value = true;
 	}
 
 	/// The rank list (MoreRankControl) inside its result screen, always shown with it: titles and

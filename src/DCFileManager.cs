@@ -11,7 +11,6 @@ using UnityEngine;
 public static class DCFileManager {
 	static Dictionary<string, object>	cache = new Dictionary<string, object>();
 
-	//! 캐시 키는 파일 경로이므로 저장 폴더가 바뀌면 새로 읽는다.
 	static string	filePath(string name) {
 		return Path.Combine(Application.persistentDataPath, name + ".dat");
 	}
@@ -22,18 +21,17 @@ public static class DCFileManager {
 	public static object	readFileBody(string name) {
 		string path = filePath(name);
 		object body;
-		if(cache.TryGetValue(path, out body))	return body;
+		if(cache.TryGetValue(name, out body))	return body;
 		if(File.Exists(path)) {
 			using(FileStream fs = File.OpenRead(path))	body = new BinaryFormatter().Deserialize(fs);
 		}
 		if(body == null)	body = defaultBody(name);
-		cache[path] = body;
+		cache[name] = body;
 		return body;
 	}
 
 	public static void	writeCacheFile(string name) {
 		object body = readFileBody(name);
-		Directory.CreateDirectory(Application.persistentDataPath);
 		using(FileStream fs = File.Create(filePath(name)))	new BinaryFormatter().Serialize(fs, body);
 	}
 

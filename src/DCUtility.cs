@@ -23,11 +23,11 @@ public static class DCUtility {
 	}
 
 	public static float	encryptFloat(this float value) {
-		return BitConverter.Int32BitsToSingle(BitConverter.SingleToInt32Bits(value) ^ floatKey);
+		return BitConverter.ToSingle(BitConverter.GetBytes(BitConverter.ToInt32(BitConverter.GetBytes(value), 0) ^ floatKey), 0);
 	}
 
 	public static float	decryptFloat(this float value) {
-		return BitConverter.Int32BitsToSingle(BitConverter.SingleToInt32Bits(value) ^ floatKey);
+		return BitConverter.ToSingle(BitConverter.GetBytes(BitConverter.ToInt32(BitConverter.GetBytes(value), 0) ^ floatKey), 0);
 	}
 
 	public static double	encryptDouble(this double value) {

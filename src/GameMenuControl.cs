@@ -5,6 +5,6 @@ using UnityEngine;
 /// </summary>
 public class GameMenuControl : DCAnimSimpleObject {
 	public void	buttonAct_pause() {
-		UIMenuControl.popMenu(DCObjectType.pauseMenu);
+		DCObjectProvider.Instance.startupObject(DCObjectType.pauseMenu);
 	}
 }

@@ -54,7 +54,7 @@ public class PauseMenuControl : DCAnimSimpleObject {
 		BowControl bow = DCObjectProvider.Instance.getObject(DCObjectType.bow) as BowControl;
 		bow.message(DCMsgType.bowPause);
 		
-		UIMenuControl.outMenu();
+		quit();
 	}
 	
 	/// <summary>

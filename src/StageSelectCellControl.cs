@@ -6,30 +6,48 @@ using System.Collections.Generic;
 /// page). Cell n is the check point of stage n*5: its start stage, and when cleared its score and
 /// arrows; its button (DCSimpltButton) sends n to the page, which charges CheckPointCost[n] coins.
 /// </summary>
-public class StageSelectCellControl : DCObject {
+public class StageSelectCellControl : DCObject
+{
+	
 	/// <summary>
-	/// 0: not cleared, 1: cleared.
+	/// The cleared tabs.
+	/// 0:not cleared, 1:cleared
 	/// </summary>
-	public GameObject[]	clearedTabs;
-
-	public int		checkPointNum;
-	public bool		isCleared;
-
-	public UILabel	stageNumLabel;		//! 이 체크포인트에서 시작하는 스테이지.
-	public UILabel	scoreLabel;
-	public UILabel	arrowLabel;
-	public UILabel	costLabel;
-	public UIButton	checkpointBtn;
-
-	public string	enableBtnName;
-	public string	disableBtnName;
-
-	public void	setInteractNum(int num) {
+	public GameObject[] clearedTabs;
+	
+	public int checkPointNum;
+	public bool isCleared;
+	
+	///<summary>
+	///the stage this check point starts at
+	///</summary> 
+	public UILabel stageNumLabel;
+	
+	///<summary>
+	///score view
+	///</summary> 
+	public UILabel scoreLabel;
+	///<summary>
+	///arrow view
+	///</summary> 
+	public UILabel arrowLabel;
+	///<summary>
+	///cost view
+	///</summary> 
+	public UILabel costLabel;
+	public UIButton checkpointBtn;
+	
+	public string enableBtnName;
+	public string disableBtnName;
+	
+	public void setInteractNum(int num)
+	{
 		checkPointNum = num;
 		checkpointBtn.gameObject.GetComponent<DCSimpltButton>().interactID = num.ToString();
 	}
-
-	public bool	IsCleared {
+	
+	public bool IsCleared
+	{
 		get {
 			return isCleared;
 		}
@@ -40,17 +58,20 @@ public class StageSelectCellControl : DCObject {
 			costLabel.text = (checkPointNum < costs.Count ? costs[checkPointNum] : costs[costs.Count - 1]).ToString();
 			stageNumLabel.text = (checkPointNum * 5 + 1).ToString();
 			tabSelect(clearedTabs, isCleared ? 1 : 0);
-			if(isCleared) {
+			if(isCleared)
+			{
 				CheckPoint cp = GameControl.Instance.userData.getCheckPointRecord(checkPointNum * 5, true);
 				scoreLabel.text = cp.ScoreNum.ToString();
 				arrowLabel.text = cp.ArrowNum.ToString();
 				checkpointBtn.normalSprite = enableBtnName;
 			}
-			else {
+			else
+			{
 				scoreLabel.text = string.Empty;
 				arrowLabel.text = string.Empty;
 				checkpointBtn.normalSprite = disableBtnName;
 			}
 		}
 	}
+	
 }

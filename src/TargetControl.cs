@@ -66,7 +66,6 @@ public class TargetControl : DCAnimSimpleObject {
 			saved.TargetScale = scaleStep;
 			saved.targetPos.setVector3(pos);
 		}
-		gameInfo.TargetScaleStep = scaleStep;
 
 		targetOriginalAnchor.position = pos;
 		startPos = targetOriginalAnchor.localPosition;

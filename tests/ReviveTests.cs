@@ -53,7 +53,7 @@ public class ReviveTests {
 		// The arrow is in flight when the pause opens: it lands only after resume.
 		ExampleRun run = new ExampleRun().run(masterStart + "press Provider/bow\nrelease Provider/bow\nwait 0.2\n"
 			+ "click Provider/gameMenu buttonAct_pause\nwait 3\nshow\n"
-			+ "set Provider/pauseMenu/soundToggle false\nset Provider/pauseMenu/languagePopup 한국어\nclick Provider/pauseMenu OptionChange\n"
+			+ "set Provider/pauseMenu/soundToggle false\nset Provider/pauseMenu/languagePopup 한국어\n"
 			+ "click Provider/pauseMenu buttonAct_resume\nwait 2\nshow\nclick Provider/gameMenu buttonAct_pause\nwait 1\nshow\n"
 			+ "click Provider/pauseMenu buttonAct_exitGame\nwait 2\n");
 		string[] screens = run.output.Split("--- screen");

@@ -37,7 +37,7 @@ public class SaveTests {
 		ExampleRun run = new ExampleRun().run("wait 3\nshow\nclick Provider/titleMenu buttonAct_start\nwait 1\n"
 			+ "click Provider/selectGame buttonAct_single\nwait 1\nclick Provider/selectStage buttonAct_newStart\nwait 1\n"
 			+ "click Provider/stageStartInfo OnClick\nwait 4\nclick Provider/gameMenu buttonAct_pause\nwait 1\n"
-			+ "set Provider/pauseMenu/languagePopup 한국어\nclick Provider/pauseMenu OptionChange\nclick Provider/pauseMenu buttonAct_resume\nwait 1\n"
+			+ "set Provider/pauseMenu/languagePopup 한국어\nclick Provider/pauseMenu buttonAct_resume\nwait 1\n"
 			+ string.Concat(System.Linq.Enumerable.Repeat(shot, 6)) + "wait 2\n");
 		string first = run.output.Split("--- screen")[1];
 		Assert.Contains("credit/coinLable: 0", first);

@@ -86,7 +86,6 @@ click Provider/titleMenu buttonAct_option
 wait 1
 set Provider/optionMenu/soundToggle false
 set Provider/optionMenu/languagePopup 한국어
-click Provider/optionMenu OptionChange
 show
 click Provider/optionMenu buttonAct_close
 wait 1

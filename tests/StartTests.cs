@@ -29,7 +29,7 @@ public class StartTests {
 
 		// Server unreachable: sign-in all the same; the title with rank panel and ad button; a language chosen is kept.
 		run = play(new ExampleRun(), offline, ("wait 3", "rank/msgLabel: Today's rank", null), ("", "adButton/msgLabel: Ad", null),
-			("click Provider/titleMenu buttonAct_option; set Provider/optionMenu/languagePopup 한국어; click Provider/optionMenu OptionChange; click Provider/optionMenu buttonAct_close", "titleMenu/startLabel: 시작", null));
+			("click Provider/titleMenu buttonAct_option; set Provider/optionMenu/languagePopup 한국어; click Provider/optionMenu buttonAct_close", "titleMenu/startLabel: 시작", null));
 		Assert.Contains(" leaderboardUpdate-------", run.errors);
 		play(new ExampleRun(run.dataDir), offline, ("wait 3", "titleMenu/startLabel: 시작", null));
 

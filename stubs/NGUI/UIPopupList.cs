@@ -1,4 +1,4 @@
-// Stand-in for NGUI (UIPopupList): a drop-down list; onChange runs when its value changes.
+// Stand-in for NGUI (UIPopupList): a drop-down list; a value set before its Start is taken silently, after that a change runs onChange.
 using System;
 using UnityEngine;
 
@@ -16,7 +16,7 @@ public class UIPopupList : MonoBehaviour
 		{
 			if (mValue == value) return;
 			mValue = value;
-			if (onChange != null) onChange();
+			if (started && onChange != null) onChange();
 		}
 	}
 }

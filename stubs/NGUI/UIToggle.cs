@@ -1,4 +1,4 @@
-// Stand-in for NGUI (UIToggle): a checkbox; onChange runs when its value changes.
+// Stand-in for NGUI (UIToggle): a checkbox; a value set before its Start is taken silently, after that a change runs onChange.
 using System;
 using UnityEngine;
 
@@ -15,7 +15,7 @@ public class UIToggle : MonoBehaviour
 		{
 			if (mValue == value) return;
 			mValue = value;
-			if (onChange != null) onChange();
+			if (started && onChange != null) onChange();
 		}
 	}
 }
