@@ -1,5 +1,5 @@
 // The screens of the `game` scene: below the DCObjectProvider one inactive object per
-// DCObjectType, named like it, with its class (DESIGN.md's table), fields wired, a message label
+// DCObjectType, named like it, with its class, fields wired, a message label
 // where the screen has no text of its own and its button captions; plus the links, clips and
 // inspector values the game needs.
 using System;

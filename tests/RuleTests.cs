@@ -29,12 +29,12 @@ public class RuleTests {
 		game.SetActive(true);
 		Transform provider = new GameObject("Provider").AddComponent<DCObjectProvider>().transform;
 		Transform group = new GameObject("group").transform;
-		group.SetParent(provider);
+		group.SetParent(provider, false);
 		Dictionary<T, Probe> probes = new Dictionary<T, Probe>();
 		foreach(T type in types) {
 			GameObject go = new GameObject(type.ToString());
 			go.SetActive(false);
-			go.transform.SetParent(probes.Count % 2 == 0 ? provider : group);
+			go.transform.SetParent(probes.Count % 2 == 0 ? provider : group, false);
 			probes[type] = go.AddComponent<Probe>();
 			probes[type].objectType = type;
 		}
@@ -47,7 +47,6 @@ public class RuleTests {
 
 	[Fact]
 	public void popMenuAndOutMenuStackOverTheBaseLayer() {
-		EngineHost.reset();
 		Dictionary<T, Probe> o = scene(T.titleMenu, T.rank, T.adButton, T.optionMenu, T.help);
 		DCLayer layer = GameControl.Instance.layer;
 		foreach(T t in new[] { T.titleMenu, T.rank, T.adButton })	DCObjectProvider.Instance.startupObject(t);
@@ -77,7 +76,6 @@ public class RuleTests {
 
 	[Fact]
 	public void providerStartsAndQuitsOnlyWhatIsShown() {
-		EngineHost.reset();
 		Dictionary<T, Probe> o = scene(T.titleMenu, T.rank, T.optionMenu, T.help);
 		DCObjectProvider provider = DCObjectProvider.Instance;
 		Assert.Same(o[T.help], provider.getObject(T.help));
@@ -94,7 +92,6 @@ public class RuleTests {
 
 	[Fact]
 	public void utilityRoundTripsAndRanges() {
-		EngineHost.reset();
 		foreach(int i in new[] { 0, 1, -1, 2500, int.MinValue, int.MaxValue }) {
 			Assert.Equal(i, DCUtility.decryptInt(DCUtility.encryptInt(i)));
 			Assert.Equal(i, i.encryptInt().decryptInt());

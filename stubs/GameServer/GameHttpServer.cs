@@ -14,7 +14,6 @@ namespace GameServer
 	public class GameHttpServer
 	{
 		HttpListener listener;
-		public int port;
 		public string baseUrl;
 
 		/// Binds a free port on 127.0.0.1 and serves requests in the background.
@@ -23,9 +22,9 @@ namespace GameServer
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
 			GameHttpServer server = new GameHttpServer();
-			server.port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 			probe.Stop();
-			server.baseUrl = "http://127.0.0.1:" + server.port;
+			server.baseUrl = "http://127.0.0.1:" + port;
 			server.listener = new HttpListener();
 			server.listener.Prefixes.Add(server.baseUrl + "/");
 			server.listener.Start();

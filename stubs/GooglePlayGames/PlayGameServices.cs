@@ -1,4 +1,4 @@
-// Stand-in for the Google Play Games plug-in (PlayGameServices): a local sign-in, leaderboards and achievements in memory.
+// Stand-in for the Google Play Games plug-in (PlayGameServices): a local sign-in, leaderboards in memory, achievements logged.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,8 +12,6 @@ public static class PlayGameServices
 
 	static GPGPlayerInfo player;
 	static Dictionary<string, List<Submission>> boards = new Dictionary<string, List<Submission>>();
-	static HashSet<string> unlocked = new HashSet<string>();
-	static Dictionary<string, int> steps = new Dictionary<string, int>();
 
 	/// Signs in as the local player ("Player1", id "local") on a later frame.
 	public static void authenticate()
@@ -72,14 +70,10 @@ public static class PlayGameServices
 	public static void unlockAchievement(string achievementId, bool showsCompletionNotification)
 	{
 		Console.WriteLine("[GPG] unlockAchievement " + achievementId);
-		unlocked.Add(achievementId);
 	}
 
 	public static void incrementAchievement(string achievementId, int numSteps)
 	{
 		Console.WriteLine("[GPG] incrementAchievement " + achievementId + " " + numSteps);
-		int sum;
-		steps.TryGetValue(achievementId, out sum);
-		steps[achievementId] = sum + numSteps;
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for NGUI (UIAnchor): keeps an object at a screen side, shifted by pixelOffset.
+// Stand-in for NGUI (UIAnchor): holds the pixelOffset the game sets; nothing is positioned.
 using UnityEngine;
 
 public class UIAnchor : MonoBehaviour

@@ -27,7 +27,7 @@ public class UICenterOnChild : MonoBehaviour
 	}
 
 	/// Moves this object so that target is at the center, and makes target the centered object.
-	public void CenterOn(Transform target)
+	internal void CenterOn(Transform target)
 	{
 		transform.position += panelCenter() - target.position;
 		centeredObject = target.gameObject;

@@ -22,11 +22,11 @@ namespace UnityEngine
 
 	public partial class AnimationState
 	{
-		public string name;
-		public AnimationClip clip;
+		internal string name;
+		internal AnimationClip clip;
 		public int layer;
-		public float time;
-		public bool enabled;
+		internal float time;
+		internal bool enabled;
 		internal bool queuedClone, fromStart;
 	}
 

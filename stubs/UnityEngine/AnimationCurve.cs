@@ -3,15 +3,15 @@ namespace UnityEngine
 {
 	public partial struct Keyframe
 	{
-		public float time, value;
-		public Keyframe(float time, float value) { this.time = time; this.value = value; }
+		internal float time, value;
+		internal Keyframe(float time, float value) { this.time = time; this.value = value; }
 	}
 
 	public partial class AnimationCurve
 	{
 		Keyframe[] keyList;
 		public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
-		public Keyframe[] keys
+		Keyframe[] keys
 		{
 			get { return (Keyframe[])keyList.Clone(); }
 			set { keyList = (Keyframe[])value.Clone(); System.Array.Sort(keyList, (a, b) => a.time.CompareTo(b.time)); }

@@ -11,9 +11,9 @@ namespace UnityEngine
 		}
 		public static void Log(object message) { write("", message); }
 		public static void LogWarning(object message) { write("Warning: ", message); }
-		public static void LogError(object message) { write("Error: ", message); }
+		internal static void LogError(object message) { write("Error: ", message); }
 		/// The exception with its stack trace, on one line.
-		public static void LogException(Exception e)
+		internal static void LogException(Exception e)
 		{
 			if (e is System.Reflection.TargetInvocationException && e.InnerException != null) e = e.InnerException;
 			write("Exception: ", e);

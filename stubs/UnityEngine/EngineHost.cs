@@ -10,8 +10,6 @@ namespace UnityEngine
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<Behaviour> behaviours = new List<Behaviour>();
 		internal static List<Coroutine> coroutines = new List<Coroutine>();
-		internal static List<Invocation> invokes = new List<Invocation>();
-		internal sealed class Invocation { public MonoBehaviour owner; public string method; public double at; public int frame; }
 		internal static List<WWW> requests = new List<WWW>();
 		static List<KeyValuePair<Object, double>> doomed = new List<KeyValuePair<Object, double>>();
 		static List<Action> nextActions = new List<Action>();
@@ -48,7 +46,7 @@ namespace UnityEngine
 		/// Registers the game's achievements with the local Social platform (as a store's console holds them).
 		public static void registerAchievements(params string[] ids) { Social.catalogue.UnionWith(ids); }
 		/// Runs the action at the start of the next frame (stand-ins use it for results that arrive later).
-		public static void nextFrame(Action action) { nextActions.Add(action); }
+		internal static void nextFrame(Action action) { nextActions.Add(action); }
 		public static void keyDown(string key) { keysNext.Add(key.ToLowerInvariant()); }
 
 		/// One frame of 1/60 s.
@@ -66,12 +64,6 @@ namespace UnityEngine
 			foreach (Behaviour b in list) if (b.running && !b.go.isAsset) safe(b.frameUpdate);
 			foreach (Coroutine c in coroutines.ToArray()) if (!c.done && !c.owner.destroyed && c.ready) c.step();
 			coroutines.RemoveAll(c => c.done || c.owner.destroyed);
-			foreach (Invocation i in invokes.ToArray())
-			{
-				if (Time.frameCount <= i.frame || Time.scaledTime < i.at - 1e-6) continue;
-				invokes.Remove(i);
-				if (!i.owner.destroyed) Messages.call(Messages.find(i.owner.GetType(), i.method, 0), i.owner, null);
-			}
 			foreach (Behaviour b in list) if (b.running && !b.go.isAsset) safe(b.frameLateUpdate);
 			foreach (KeyValuePair<Object, double> d in doomed.ToArray())
 				if (d.Value <= Time.scaledTime + 1e-6) { doomed.Remove(d); destroyNow(d.Key); }
@@ -109,17 +101,6 @@ namespace UnityEngine
 			foreach (GameObject go in objects)
 				if (go.transform.parentT == null && !go.isAsset && !go.destroyed) list.AddRange(subtree(go));
 			return list;
-		}
-
-		/// Destroys everything (DontDestroyOnLoad objects and prefabs too) and clears scenes, time, input and quitRequested.
-		public static void reset()
-		{
-			inFrame = false;
-			foreach (GameObject go in objects.ToArray()) if (go.transform.parentT == null) destroyNow(go);
-			objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); requests.Clear();
-			doomed.Clear(); nextActions.Clear(); scenes.Clear(); prefabs.Clear(); keysNow.Clear(); keysNext.Clear();
-			pendingLevel = null; quitRequested = false; mousePosition = Vector3.zero;
-			Time.reset(); AudioListener.volume = 1f; Social.reset();
 		}
 
 		internal static void register(GameObject go) { objects.Add(go); }

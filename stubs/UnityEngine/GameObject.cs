@@ -11,7 +11,6 @@ namespace UnityEngine
 		Transform trans;
 		string objectTag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -24,14 +23,13 @@ namespace UnityEngine
 		public Transform transform { get { return trans; } }
 		public GameObject gameObject { get { return this; } }
 		public string tag { get { return objectTag; } set { objectTag = value; } }
-		public int layer { get; set; }
 		public bool activeSelf { get { return selfActive; } }
 		public bool activeInHierarchy { get { return selfActive && !destroyed && (trans.parentT == null || trans.parentT.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) { EngineHost.setActive(this, value); }
 
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		internal AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		internal Renderer renderer { get { return GetComponent<Renderer>(); } }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -51,13 +49,13 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-		public Component GetComponent(Type type)
+		Component GetComponent(Type type)
 		{
 			foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
 			return null;
 		}
 		public T[] GetComponents<T>() where T : Component { return collect<T>(typeof(T), false, false).ToArray(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return collect<T>(typeof(T), true, includeInactive).ToArray(); }
+		internal T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return collect<T>(typeof(T), true, includeInactive).ToArray(); }
 
 		List<T> collect<T>(Type type, bool deep, bool includeInactive) where T : Component
 		{
@@ -73,8 +71,8 @@ namespace UnityEngine
 		}
 
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		internal void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+		internal void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			if (!Messages.send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");

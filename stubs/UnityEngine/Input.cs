@@ -1,7 +1,6 @@
-// Stand-in for the Unity engine (UnityEngine.Input, KeyCode, Screen): keys the host pressed for one frame, the host's pointer.
+// Stand-in for the Unity engine (UnityEngine.Input, Screen): keys the host pressed for one frame, the host's pointer.
 namespace UnityEngine
 {
-
 	public static partial class Input
 	{
 		public static Vector3 mousePosition { get { return EngineHost.mousePosition; } }

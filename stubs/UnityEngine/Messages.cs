@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: finding and calling script methods by name (SendMessage, lifecycle, Invoke, animation events).
+// Stand-in for the Unity engine: finding and calling script methods by name (SendMessage, lifecycle, animation events).
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.MonoBehaviour): script lifecycle by reflection, coroutines, Invoke.
+// Stand-in for the Unity engine (UnityEngine.MonoBehaviour): script lifecycle by reflection, coroutines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -78,12 +78,7 @@ namespace UnityEngine
 			c.step();
 			return c;
 		}
-		public void StopAllCoroutines() { stopWhere(c => true); }
-		/// Calls the method by name once, after time seconds of game time.
-		public void Invoke(string methodName, float time)
-		{
-			EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, method = methodName, at = Time.scaledTime + time, frame = Time.frameCount });
-		}
+		internal void StopAllCoroutines() { stopWhere(c => true); }
 		void stopWhere(Predicate<Coroutine> match)
 		{
 			foreach (Coroutine c in EngineHost.coroutines) if (c.owner == this && match(c)) c.done = true;

@@ -73,7 +73,7 @@ namespace UnityEngine
 		static GameObject cloneTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
 		{
 			GameObject go = new GameObject(src.name);
-			go.tag = src.tag; go.layer = src.layer; go.selfActive = src.selfActive;
+			go.tag = src.tag; go.selfActive = src.selfActive;
 			map[src] = go; map[src.transform] = go.transform;
 			if (parent != null)
 			{

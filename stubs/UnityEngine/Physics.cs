@@ -1,10 +1,10 @@
-// Stand-in for the Unity engine (UnityEngine.Collider, BoxCollider, Bounds, Rect): shapes with world-space bounds; no physics.
+// Stand-in for the Unity engine (UnityEngine.Collider, BoxCollider, Bounds): shapes with world-space bounds; no physics.
 namespace UnityEngine
 {
 	public partial struct Bounds
 	{
-		public Vector3 center, extents;
-		public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
+		Vector3 center, extents;
+		internal Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
 		public Vector3 min { get { return center - extents; } }
 		public Vector3 max { get { return center + extents; } }
 	}
@@ -17,7 +17,6 @@ namespace UnityEngine
 
 	public partial class BoxCollider : Collider
 	{
-		public Vector3 center = Vector3.zero;
 		public Vector3 size = Vector3.one;
 		/// World-space box from the transform's position and lossyScale (rotation ignored).
 		public override Bounds bounds
@@ -26,7 +25,7 @@ namespace UnityEngine
 			{
 				Vector3 s = transform.lossyScale;
 				Vector3 scaled = new Vector3(System.Math.Abs(size.x * s.x), System.Math.Abs(size.y * s.y), System.Math.Abs(size.z * s.z));
-				return new Bounds(transform.TransformPoint(center), scaled);
+				return new Bounds(transform.position, scaled);
 			}
 		}
 	}

@@ -11,7 +11,6 @@ namespace UnityEngine
 
 	public partial class Renderer : Component
 	{
-		public bool enabled = true;
 		public Material sharedMaterial;
 	}
 

@@ -181,7 +181,5 @@ namespace UnityEngine
 		public static ILeaderboard CreateLeaderboard() { return new Leaderboard(); }
 		public static void ShowAchievementsUI() { Console.WriteLine("[Social] ShowAchievementsUI"); }
 		public static void ShowLeaderboardUI() { Console.WriteLine("[Social] ShowLeaderboardUI"); }
-
-		internal static void reset() { local = new LocalUser(); achievements.Clear(); bestScores.Clear(); catalogue.Clear(); }
 	}
 }

@@ -3,16 +3,15 @@ namespace UnityEngine
 {
 	public static partial class Time
 	{
-		public const float frameLength = 1f / 60f;
+		const float frameLength = 1f / 60f;
 		internal static double scaledTime;
 		public static float timeScale = 1f;
 		public static int frameCount { get; internal set; }
 		public static float deltaTime { get { return frameLength * timeScale; } }
 		public static float smoothDeltaTime { get { return deltaTime; } }
-		public static float unscaledDeltaTime { get { return frameLength; } }
+		internal static float unscaledDeltaTime { get { return frameLength; } }
 		public static float time { get { return (float)scaledTime; } }
 		/// Settable as in Unity; it has no effect on the stand-in's frames.
 		public static float fixedDeltaTime = 0.02f;
-		internal static void reset() { scaledTime = 0; timeScale = 1f; frameCount = 0; fixedDeltaTime = 0.02f; }
 	}
 }

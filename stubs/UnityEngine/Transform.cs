@@ -14,7 +14,7 @@ namespace UnityEngine
 		public Vector3 localPosition { get { return lpos; } set { lpos = value; } }
 		public Quaternion localRotation { get { return lrot; } set { lrot = value; } }
 		public Vector3 localScale { get { return lscale; } set { lscale = value; } }
-		public Vector3 localEulerAngles { get { return lrot.eulerAngles; } set { lrot = Quaternion.Euler(value); } }
+		internal Vector3 localEulerAngles { get { return lrot.eulerAngles; } set { lrot = Quaternion.Euler(value); } }
 		public Vector3 position
 		{
 			get { return parentT == null ? lpos : parentT.TransformPoint(lpos); }
@@ -25,15 +25,15 @@ namespace UnityEngine
 			get { return parentT == null ? lrot : parentT.rotation * lrot; }
 			set { lrot = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		internal Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return parentT == null ? lscale : Vector3.Scale(parentT.lossyScale, lscale); } }
 
-		public Vector3 TransformPoint(Vector3 p)
+		Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 v = lpos + lrot * Vector3.Scale(lscale, p);
 			return parentT == null ? v : parentT.TransformPoint(v);
 		}
-		public Vector3 InverseTransformPoint(Vector3 p)
+		Vector3 InverseTransformPoint(Vector3 p)
 		{
 			Vector3 v = parentT == null ? p : parentT.InverseTransformPoint(p);
 			v = Quaternion.Inverse(lrot) * (v - lpos);
@@ -45,7 +45,6 @@ namespace UnityEngine
 		public void Rotate(Vector3 euler) { lrot = lrot * Quaternion.Euler(euler); }
 
 		public Transform parent { get { return parentT; } set { SetParent(value, true); } }
-		public void SetParent(Transform p) { SetParent(p, true); }
 		/// Moves the transform under p (null: to the root); with worldPositionStays it keeps its world position, rotation and scale.
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
@@ -65,7 +64,7 @@ namespace UnityEngine
 			}
 			EngineHost.activityChanged(go, wasActive);
 		}
-		public Transform root { get { return parentT == null ? this : parentT.root; } }
+		internal Transform root { get { return parentT == null ? this : parentT.root; } }
 		/// The descendant at the relative path "a/b/c" (inactive ones included), or null.
 		public Transform Find(string path)
 		{

@@ -1,9 +1,8 @@
-// Stand-in for the Unity engine (UnityEngine.Vector2): a 2D vector (a field type only).
+// Stand-in for the Unity engine (UnityEngine.Vector2): a field type; only y, which the game sets, is kept.
 namespace UnityEngine
 {
 	public partial struct Vector2
 	{
-		public float x, y;
-		public Vector2(float x, float y) { this.x = x; this.y = y; }
+		public float y;
 	}
 }

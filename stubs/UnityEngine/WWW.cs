@@ -30,7 +30,7 @@ namespace UnityEngine
 			EngineHost.requests.Add(this);
 		}
 
-		public bool isDone { get { return done; } }
+		internal bool isDone { get { return done; } }
 		/// Null on success; the failure or the non-2xx status otherwise.
 		public string error { get { return done ? failure : null; } }
 		public string text { get { return Encoding.UTF8.GetString(body); } }

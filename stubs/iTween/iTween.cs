@@ -5,12 +5,12 @@ using UnityEngine;
 
 /// <summary>
 /// One tween is a component on the target, played by the frame loop. Keys read: position / rotation
-/// / scale (Vector3 or Transform), x, y, z, path (Vector3[]), movetopath, islocal, time, delay,
+/// / scale (Vector3 or Transform), x, path (Vector3[]), movetopath, islocal, time, delay,
 /// oncomplete, oncompletetarget, oncompleteparams. Easing is linear.
 /// </summary>
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInSine, easeOutSine, easeInOutQuad, easeInOutQuint, easeInBack, easeOutBack }
+	public enum EaseType { easeInSine, easeOutSine, easeInOutQuad, easeInOutQuint, easeInBack, easeOutBack }
 	enum Kind { move, rotate, scale }
 
 	Kind kind;
