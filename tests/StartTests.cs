@@ -52,7 +52,7 @@ public class StartTests {
 			("click Provider/selectGame buttonAct_hunting", "selectHuntingStart/msgLabel: Hunting", selectGame), (back, selectGame, "selectHuntingStart"),
 			("click Provider/selectGame buttonAct_kok", "selectStageKOK/msgLabel: King of Kings", selectGame), (back, selectGame, "selectStageKOK"),
 			(back, "titleMenu/startLabel: Start", "backMenu"),
-			("click Provider/titleMenu buttonAct_option", "optionMenu/msgLabel: Options", "rank/"),
+			("click Provider/titleMenu buttonAct_option", "optionMenu/premiumLabel: Not active", "rank/"),
 			("click Provider/optionMenu buttonAct_close", "rank/msgLabel", "optionMenu"),
 			("click Provider/titleMenu buttonAct_help", "help/pageLabel: Page 1", "rank/"),
 			("click Provider/help buttonAct_close", "rank/msgLabel", "help/"),

@@ -1,4 +1,4 @@
-// Stand-in for NGUI (UIPopupList): a drop-down list; a value set before its Start is taken silently, after that a change runs onChange.
+// Stand-in for NGUI (UIPopupList): a drop-down list; as it starts it runs onChange once with the value it was given, and after that on each change.
 using System;
 using UnityEngine;
 
@@ -19,4 +19,6 @@ public class UIPopupList : MonoBehaviour
 			if (started && onChange != null) onChange();
 		}
 	}
+
+	void Start() { if (onChange != null) onChange(); }
 }

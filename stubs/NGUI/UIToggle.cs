@@ -1,4 +1,4 @@
-// Stand-in for NGUI (UIToggle): a checkbox; a value set before its Start is taken silently, after that a change runs onChange.
+// Stand-in for NGUI (UIToggle): a checkbox; as it starts it runs onChange once with the value it was given, and after that on each change.
 using System;
 using UnityEngine;
 
@@ -18,4 +18,6 @@ public class UIToggle : MonoBehaviour
 			if (started && onChange != null) onChange();
 		}
 	}
+
+	void Start() { if (onChange != null) onChange(); }
 }
