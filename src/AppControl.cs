@@ -90,11 +90,11 @@ public class AppControl : DCObject
 
 
             fps = (float)frameCount;
-            // If no frame ran during the wait, frameCount is zero and this divides by zero.
             secondPerFrame = (Time.time - oldTime) / frameCount;
             // The physics step follows the real frame time, so physics runs once per rendered
-            // frame.
-            Time.fixedDeltaTime = secondPerFrame;
+            // frame, kept between the 60 fps target and 1/30 s: a slow frame, a pause at time scale
+            // zero or a second with no frame (an infinite quotient) never gives a huge or zero step.
+            Time.fixedDeltaTime = Mathf.Clamp(secondPerFrame, 1f / 60, 1f / 30);
             lbl.text = string.Format("{0} fps / {1} time", fps, (Time.time-oldTime));
         }
     }

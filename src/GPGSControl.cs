@@ -199,6 +199,8 @@ public class GPGSControl : MonoBehaviour {
 			break;
 		case "userID":
 			if(PlayGameServices.isSignedIn()){
+				// loadScoresSucceededEvent finds the player's row by this ID.
+				GameControl.userID = PlayGameServices.getLocalPlayerInfo().playerId;
 				te.tState = TransState.complete;
 			}else{
 				te.tState = TransState.complete;

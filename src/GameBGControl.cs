@@ -25,14 +25,14 @@ public class GameBGControl : DCAnimSimpleObject {
 			iTween.ScaleTo (textureComponent.gameObject,
 			                iTween.Hash("scale", new Vector3 (DCConst.zoomAmount, DCConst.zoomAmount, DCConst.zoomAmount)
 					, "time", .5f
-					, "eastType", iTween.EaseType.easeOutSine));
+					, "easetype", iTween.EaseType.easeOutSine));
 			
 			
 			iTween.MoveTo (textureComponent.gameObject,
 			               iTween.Hash("islocal", true
 					, "x", xPos
 					, "time", .5f
-					, "eastType", iTween.EaseType.easeOutSine));
+					, "easetype", iTween.EaseType.easeOutSine));
 		}
 		
 		zoomType = ZoomType.zoomin;
@@ -47,13 +47,13 @@ public class GameBGControl : DCAnimSimpleObject {
 			iTween.ScaleTo (textureComponent.gameObject,
 			                iTween.Hash("scale", Vector3.one
 					, "time", .5f
-					, "eastType", iTween.EaseType.easeInSine));
+					, "easetype", iTween.EaseType.easeInSine));
 			
 			iTween.MoveTo (textureComponent.gameObject,
 			               iTween.Hash("islocal", true
 					, "x", 0
 					, "time", .5f
-					, "eastType", iTween.EaseType.easeInSine));
+					, "easetype", iTween.EaseType.easeInSine));
 		}
 		zoomType = ZoomType.noZoom;
 	}

@@ -101,7 +101,7 @@ public class GameCenterControl : MonoBehaviour
 
        for(int i = 0;i<3;i++)
        {
-           // A failed load never sets 2, so that board stays at 1 and the queue stops there.
+           // A failed load also sets 2, so the queue goes on to the next board.
            if(isScoreLoading[i] == 0)
            {
               isScoreLoading[i] = 1;
@@ -213,8 +213,8 @@ public class GameCenterControl : MonoBehaviour
 
       
       /// <summary>
-      /// Sets every known achievement to 0. If this callback runs after loadAchievements, it wipes
-      /// the progress that was loaded.
+      /// Sets every known achievement that has no progress yet to 0, so progress that
+      /// loadAchievements brought in first is kept.
       /// </summary>
       void loadAchievementDescriptions()
       {
@@ -224,7 +224,7 @@ public class GameCenterControl : MonoBehaviour
                Debug.Log("Got " + descriptions.Length + " achievement descriptions");
                string msg = "Achievement Descriptions:\n";
                foreach (UnityEngine.SocialPlatforms.IAchievementDescription description in descriptions) {
-                  achievementDic[description.id] = 0;
+                  if (!achievementDic.ContainsKey(description.id)) achievementDic[description.id] = 0;
                   msg += "\t" + description.id + " " + description.title + " " + description.unachievedDescription + "\n";
                }
                Debug.Log (msg);
@@ -235,8 +235,8 @@ public class GameCenterControl : MonoBehaviour
       }
 
    /// <summary>
-   /// Only creates the shared leaderboard object and sets the flag; Update then does the loading
-   /// one board at a time.
+   /// Creates a leaderboard object and sets the flag; Update then does the loading one board at a
+   /// time, each load with a leaderboard object of its own.
    /// </summary>
    void AllLoadScores ()
    {
@@ -267,21 +267,22 @@ public class GameCenterControl : MonoBehaviour
    }
 
    /// <summary>
-   /// Uses the shared leaderboard object, so two loads at once would overwrite each other's id.
+   /// Each load has a leaderboard object of its own, so two loads at once keep their own id.
    /// </summary>
    public void loadLocalScores (int pLeaderboardNumber)
    {
        Debug.Log("pLeaderboardNumber=" + pLeaderboardNumber);
-       leaderboard.id = DCConst.IOSLeaderboardID[pLeaderboardNumber];
+       UnityEngine.SocialPlatforms.ILeaderboard board = Social.CreateLeaderboard();
+       board.id = DCConst.IOSLeaderboardID[pLeaderboardNumber];
 
 
-       leaderboard.LoadScores(result => {
+       board.LoadScores(result => {
            if (result)
            {
                string msg = "Leaderboard:\n";
                List<GPGScore> scoreArray = new List<GPGScore>();
                GPGScore newScore = new GPGScore();
-               foreach (IScore score in leaderboard.scores)
+               foreach (IScore score in board.scores)
                {
                    msg += "\t" + score.userID + " " + score.formattedValue + " " + score.rank + "\n";
                    if (score.userID == userID)
@@ -309,7 +310,11 @@ public class GameCenterControl : MonoBehaviour
                updateRank();
            }
            else
+           {
                Debug.Log("No scores loaded");
+               isLeaderboardLoading[pLeaderboardNumber] = false;
+               isScoreLoading[pLeaderboardNumber] = 2;
+           }
        });
    }
 
@@ -320,6 +325,7 @@ public class GameCenterControl : MonoBehaviour
    {
        if (achievementDic.ContainsKey(achievementId))
        {
+           achievementDic[achievementId] = 100;
            ReportProgress(achievementId, 100);
        }
    }
@@ -421,19 +427,19 @@ public class GameCenterControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Ranks 1 to 3 get their own suffixes and every other rank gets "th", e.g. 22 gives "22th".
+    /// English ordinals: 1st, 2nd, 3rd, 11th to 13th, 21st, 22nd, 23rd, and "th" for the rest.
     /// </summary>
     string rankToString(int pRank)
     {
        string rankStr = "-th";
-        switch(pRank)
+        switch(pRank % 100 / 10 == 1 ? 0 : pRank % 10)
         {
             case 1:
-                rankStr = "1st"; break;
+                rankStr = string.Format("{0}st", pRank); break;
             case 2:
-                rankStr = "2nd"; break;
+                rankStr = string.Format("{0}nd", pRank); break;
             case 3:
-                rankStr = "3rd"; break;
+                rankStr = string.Format("{0}rd", pRank); break;
             default:
                 rankStr = string.Format("{0}th", pRank); break;
         }

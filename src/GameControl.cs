@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Linq;
 
@@ -593,17 +594,16 @@ public class GameControl : DCObject
 		WWW dateCheck = new WWW("http://server.example/game/date.php");
 		yield return dateCheck;
 			
-		// When the server date cannot be read, no daily reward check happens during this run.
-		if(!string.IsNullOrEmpty(dateCheck.error))
+		// When the server date cannot be read, no daily reward check happens during this run. The
+		// reward uses the server date, not the device clock, read as MM/dd/yyyy whatever the
+		// device's culture.
+		if(!string.IsNullOrEmpty(dateCheck.error)
+		   || !DateTime.TryParse(dateCheck.text, CultureInfo.InvariantCulture, DateTimeStyles.None, out ServerDT))
 		{
 		
 		}
 		else	//	read date ok, 서버에서 현재 날짜 가져온 날짜
 		{
-			// The reward uses the server date, not the device clock. Convert.ToDateTime throws on
-			// text it cannot parse.
-			ServerDT = Convert.ToDateTime(dateCheck.text);
-			
 			//	daily reward
 			this.dailyRewardEvent();
 		}
@@ -625,7 +625,7 @@ public class GameControl : DCObject
 	//! 서버에서 보내온 날짜 데이터로 세일 날짜 체크.
 	void saleCheck(System.DateTime dt)
 	{		
-		BasicDT		= Convert.ToDateTime("09/13/2014");					// 오픈 예정 날짜
+		BasicDT		= Convert.ToDateTime("09/13/2014", CultureInfo.InvariantCulture);					// 오픈 예정 날짜
 		// A positive difference means the reference date is still in the future compared with dt.
 		CurrentDT 	= (BasicDT) - (dt);									// 날짜 차이
 

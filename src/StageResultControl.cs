@@ -339,8 +339,11 @@ public class StageResultControl : DCAnimSimpleObject {
 				break;
 		}
 		
-		// This runs for every mode, whatever the sign-in state.
-		DCObjectProvider.Instance.startupObject( DCObjectType.clearRank );
+		// Signed in, the rank panel starts here for every mode; signed out, the mode's update above
+		// has started it already.
+		if(PlayGameServices.isSignedIn()){
+			DCObjectProvider.Instance.startupObject( DCObjectType.clearRank );
+		}
 
 		// Set after the submits so that the next startup before quit skips them.
 		isStart	= true;

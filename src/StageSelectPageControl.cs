@@ -205,7 +205,7 @@ public class StageSelectPageControl : UIMenuControl {
 					newcp.ScoreNum = 0;
 				}
 				newcp.isCleared = true;
-				udata.checkPoint.Add(newcp);
+				(GameControl.Instance.gameStep == DCGameStep.singleStageSelect ? udata.normalCheckPoint : udata.checkPoint).Add(newcp);
 				checkPointBtn[i].IsCleared = true;
 			}
 			else

@@ -307,7 +307,7 @@ public class UserData {
 			foreach(CheckPoint record in kokCheckPoint) {
 				if (record.stageNum == stageNum) {
 					if (stageNum==0) {
-						record.ArrowNum = 6;
+						record.ArrowNum = 12;
 						record.ScoreNum = 0;
 						record.isCleared = true;
 					}
@@ -321,8 +321,8 @@ public class UserData {
 		CheckPoint newRec = new CheckPoint();
 		newRec.stageNum = stageNum;
 		if (stageNum==0) {
-			// A new KOK stage 0 starts with 12 arrows, but an existing stage 0 record is reset to
-			// 6 on read.
+			// KOK stage 0 starts with 12 arrows, and an existing stage 0 record is reset to 12 on
+			// read.
 			newRec.ArrowNum = 12;
 			newRec.ScoreNum = 0;
 			newRec.isCleared = true;

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Rewarded video button, visible only while daily views remain and an ad is ready.
@@ -38,6 +39,8 @@ public class VideoADButton : DCAnimSimpleObject {
     
     public void ButtonActShowVideo()
     {
+        // The button can still be up while the server check is pending; no views left, no ad.
+        if (userData.AdRubyNum <= 0) return;
         UnityAdsHelper.ShowAd(null, true);
         // Both result handlers unsubscribe both events, so each showing rewards or reports once.
         UnityAdsHelper.OnADFinished.OnAction += ADFinished;
@@ -70,14 +73,15 @@ public class VideoADButton : DCAnimSimpleObject {
         
         yield return www;
         
-        if (!string.IsNullOrEmpty(www.error))
+        // The server answers MM/dd/yyyy, read the same way whatever the device's culture.
+        if (!string.IsNullOrEmpty(www.error) || !DateTime.TryParse(www.text, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime ServerDT))
         {
-            // On a request error the button stays hidden and the daily count is not reset.
+            // On a request error or an answer that is no date the button stays hidden and the
+            // daily count is not reset.
             gameObject.SetActive(false);
             yield break;
         }
 
-        DateTime ServerDT = Convert.ToDateTime(www.text);
         // The date part as OADate is a whole day number; a larger value than the stored one means
         // a new day, which restores 3 views.
         double serverTime = ServerDT.Date.ToOADate();

@@ -73,22 +73,24 @@ public class ModeTests {
 		string ad = "click Provider/videoAdButton ButtonActShowVideo\nwait 2\n";
 		string opponentSet = "wait 14\n";
 		ExampleRun run = new ExampleRun().run("wait 3\n" + toModes + ad + "click Provider/backMenu buttonAct_back\nwait 1\n" + toModes + ad
-			+ "click Provider/selectGame buttonAct_kok\nwait 1\nshow\nclick Provider/selectStageKOK buttonAct_newStart\nwait 1\n" + play
+			+ "click Provider/selectGame buttonAct_kok\nwait 1\nshow\nclick Provider/selectStageKOK buttonAct_newStart\nwait 1\n" + play + "show\n"
 			+ opponentSet + shots(6) + opponentSet + aimed(0) + aimed(7) + aimed(12) + shots(3) + opponentSet + shots(6) + "show\n"
 			+ "click Provider/stageResult buttonAct_ContinueKOK\nwait 1\nshow\nclick Provider/switchDlg buttonAct_no\nwait 1\n"
 			+ "click Provider/stageResult buttonAct_exitKOK\nwait 2\n");
 		string[] screens = run.output.Split("--- screen");
 		Assert.Contains("credit/rubyLabel: 10", screens[1]);
+		Assert.Contains("scoreboard/remainArrowLabel: 12", screens[2]);	// stage 0 read twice (select, start) keeps its 12
 		Assert.Contains("unlockAchievement ACHIEVEMENT_ID_MIDDLE_ROW", run.output);	// 10, 9, 8 in the second set
-		Assert.Contains("playerScoreLabel: 177", screens[2]);
-		Assert.Contains("credit/rubyLabel: 0", screens[2]);
-		Assert.Contains("Not enough rubies", screens[3]);
+		Assert.Contains("playerScoreLabel: 177", screens[3]);
+		Assert.Contains("credit/rubyLabel: 0", screens[3]);
+		Assert.Contains("Not enough rubies", screens[4]);
 		Assert.Contains("gameOverMenu/totalScoreLabel: 177", run.lastScreen);
 	}
 
 	[Fact]
 	public void eventGameOfANewServerDayPaysTenRubiesOnSuccess() {
-		Dictionary<string, string> env = new Dictionary<string, string> { { "SERVER_DATE", "2031-05-06" } };
+		// The server's MM/dd/yyyy on a device whose culture writes dates day first.
+		Dictionary<string, string> env = new Dictionary<string, string> { { "SERVER_DATE", "05/16/2031" }, { "LC_ALL", "de_DE.UTF-8" } };
 		string dataDir = new ExampleRun().dataDir;
 		using(LiveRun live = new LiveRun(dataDir, env)) {
 			Assert.Contains("eventGamePopup/startLabel", live.step("wait 3\n"));

@@ -43,4 +43,15 @@ public class RankTests {
 		Assert.Contains("[Social] ReportProgress ACCA_022 100", run.output);
 		Assert.Contains("Provider/messageDlg/showLabel: Google Play Game Login Succeeded!", run.lastScreen);
 	}
+
+	[Fact]
+	public void signedOutResultStartsTheRankPanelOnce() {
+		string shot = "press Provider/bow\nrelease Provider/bow\nwait 1\npress Provider/bow\nwait 1\n";
+		ExampleRun run = new ExampleRun().run("wait 3\nclick Provider/titleMenu buttonAct_option\nclick Provider/optionMenu buttonAct_logout\n"
+			+ "wait 1\nclick Provider/titleMenu buttonAct_start\nwait 1\nclick Provider/selectGame buttonAct_single\nwait 1\n"
+			+ "click Provider/selectStage buttonAct_newStart\nwait 1\nclick Provider/stageStartInfo buttonAct_continue\nwait 3\n"
+			+ string.Concat(System.Linq.Enumerable.Repeat(shot, 6)) + "wait 2\n");
+		Assert.Contains("stageResult/clearRank/titleObject", run.lastScreen);
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(run.output, "HideBanner"));	// MoreRankControl.startup
+	}
 }

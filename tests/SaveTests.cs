@@ -31,6 +31,11 @@ public class SaveTests {
 	}
 
 	[Fact]
+	public void VideoAdStaysHiddenWhenTheServerAnswersNoDate() {
+		Assert.DoesNotContain("videoAdButton", new ExampleRun().run(modeSelect + "show\n", day("")).lastScreen);
+	}
+
+	[Fact]
 	public void CoinsAndLanguageSurviveARestart() {
 		// Six centre shots in single mode pay (60 - 49) * 10 coins; Korean is chosen in the pause menu.
 		string shot = "press Provider/bow\nrelease Provider/bow\nwait 2\npress Provider/bow\nrelease Provider/bow\nwait 1\n";
