@@ -50,7 +50,7 @@ public class RankTests {
 		ExampleRun run = new ExampleRun().run("wait 3\nclick Provider/titleMenu buttonAct_option\nclick Provider/optionMenu buttonAct_logout\n"
 			+ "wait 1\nclick Provider/titleMenu buttonAct_start\nwait 1\nclick Provider/selectGame buttonAct_single\nwait 1\n"
 			+ "click Provider/selectStage buttonAct_newStart\nwait 1\nclick Provider/stageStartInfo buttonAct_continue\nwait 3\n"
-			+ string.Concat(System.Linq.Enumerable.Repeat(shot, 6)) + "wait 2\n");
+			+ ExampleRun.times(shot, 6) + "wait 2\n");
 		Assert.Contains("stageResult/clearRank/titleObject", run.lastScreen);
 		Assert.Single(System.Text.RegularExpressions.Regex.Matches(run.output, "HideBanner"));	// MoreRankControl.startup
 	}
