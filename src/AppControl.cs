@@ -67,7 +67,7 @@ public class AppControl : DCObject
 
         // Keeps the UI scale tied to the aspect ratio, e.g. 1080x1920 gives 960 * 1.777 / 1.5 =
         // 1137 manual height.
-        uiroot.manualHeight = (int)Mathf.Floor(960 * ((float)Screen.height / (float)Screen.width) / 1.5f);
+        uiroot.manualHeight = (int)Mathf.Floor(960 * ((float)Screen.height / Screen.width) / 1.5f);
 
         gameControl.startup();
     }
@@ -89,7 +89,7 @@ public class AppControl : DCObject
 
 
 
-            fps = (float)frameCount;
+            fps = frameCount;
             secondPerFrame = (Time.time - oldTime) / frameCount;
             // The physics step follows the real frame time, so physics runs once per rendered
             // frame, kept between the 60 fps target and 1/30 s: a slow frame, a pause at time scale

@@ -648,7 +648,7 @@ public class GPGSControl : MonoBehaviour {
 	
 	void authenticationSucceededEvent(string param)
 	{
-		DCObjectProvider.Instance.startupObject (DCObjectType.messageDlg,(object)"Google Play Game Login Succeeded!");
+		DCObjectProvider.Instance.startupObject (DCObjectType.messageDlg,"Google Play Game Login Succeeded!");
 		// loadScoresSucceededEvent finds the player's row by this ID.
 		GameControl.userID =PlayGameServices.getLocalPlayerInfo().playerId;
 		GameControl.userName =PlayGameServices.getLocalPlayerInfo().name;
@@ -665,7 +665,7 @@ public class GPGSControl : MonoBehaviour {
 	/// </summary>
 	void authenticationFailedEvent(string error)
 	{
-		DCObjectProvider.Instance.startupObject (DCObjectType.messageDlg,(object)"Google Play Game Login Failed!");
+		DCObjectProvider.Instance.startupObject (DCObjectType.messageDlg,"Google Play Game Login Failed!");
 		if(currentTransmitEntity!=null){
 			currentTransmitEntity.tState = TransState.complete;
 		}

@@ -496,7 +496,7 @@ public class GameInfo {
 		}
 		// The streak bonus is a percentage added on top: 60 coins at 25% gives floor(60*125/100) =
 		// 75.
-		return Mathf.FloorToInt((float)result * (float)(GameControl.Instance.getBonusCoinPercent(StraightWin) + 100)/ 100);
+		return Mathf.FloorToInt((float)result * (GameControl.Instance.getBonusCoinPercent(StraightWin) + 100)/ 100);
 	}
 
 	public void straightUpdate() {

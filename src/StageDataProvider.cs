@@ -63,7 +63,7 @@ public class StageDataProvider : MonoBehaviour {
 		}
 		if(rD == null)	return 0;
 		// Float Range includes both ends; both curves are evaluated at the stage number.
-		float result = Random.Range(rD.windMinPerStage.Evaluate((float)stageNum) ,rD.windMaxPerStage.Evaluate((float)stageNum));
+		float result = Random.Range(rD.windMinPerStage.Evaluate(stageNum) ,rD.windMaxPerStage.Evaluate(stageNum));
 		return result;
 	}
 
@@ -81,7 +81,7 @@ public class StageDataProvider : MonoBehaviour {
 		if(rD == null)	return 0;
 		// Int Range leaves out the max, so the top curve value itself is never returned; if min
 		// equals max, it returns min.
-		int result = Random.Range((int)rD.oppScoreMinPerStage.Evaluate((float)stageNum) ,(int)rD.oppScoreMaxPerStage.Evaluate((float)stageNum));
+		int result = Random.Range((int)rD.oppScoreMinPerStage.Evaluate(stageNum) ,(int)rD.oppScoreMaxPerStage.Evaluate(stageNum));
 		return result;
 	}
 
@@ -116,7 +116,7 @@ public class StageDataProvider : MonoBehaviour {
 			}
 		}
 		if(rD == null)	return 0;
-		return rD.targetSpeed.Evaluate((float)stageNum);
+		return rD.targetSpeed.Evaluate(stageNum);
 	}
 
 	public int getTargetScale(int stageNum,string tagStr = null) {
@@ -132,7 +132,7 @@ public class StageDataProvider : MonoBehaviour {
 		}
 		if(rD == null)	return 0;
 		// Floored and held to 0–2 so it works as a scale step index.
-		int result = Mathf.FloorToInt(Random.Range(rD.targetMinScale.Evaluate((float)stageNum),rD.targetMaxScale.Evaluate((float)stageNum)));
+		int result = Mathf.FloorToInt(Random.Range(rD.targetMinScale.Evaluate(stageNum),rD.targetMaxScale.Evaluate(stageNum)));
 		if(result < 0)		result = 0;
 		else if(result > 2)	result = 2;
 		return result;
