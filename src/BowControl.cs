@@ -347,8 +347,7 @@ public class BowControl : PlayModel
 			DCObjectProvider.Instance.startupObject(DCObjectType.rubyChance);
 		}
 		
-		ScoreboardControl scoreboard = DCObjectProvider.Instance.getObject(DCObjectType.scoreboard)as ScoreboardControl;
-		scoreboard.updateZoomAvailable();
+		(DCObjectProvider.Instance.getObject(DCObjectType.scoreboard) as ScoreboardControl).updateZoomAvailable();
 		
 		DCUtility.removeSound(gameObject);
 		
@@ -745,11 +744,9 @@ public class BowControl : PlayModel
 				break;
 			}
 			
-			GameInfo gameInfo = GameControl.Instance.gameInfo;
-			
 			if (GameControl.Instance.gameMode != DCGameMode.kokMode)
 			{
-				gameInfo.RemainArrow --;
+				GameControl.Instance.gameInfo.RemainArrow --;
 			}
 
 			DCObjectProvider.Instance.quitObject(DCObjectType.timeIndicator);

@@ -967,9 +967,7 @@ public class GameControl : DCObject
 		{
 		case DCGameStep.stageInfo:
 
-			int stageNum;
-
-			stageNum = arg;
+			int stageNum = arg;
 
 			allObjectQuit();
 						

@@ -21,8 +21,7 @@ public class IntermediateControl : DCAnimSimpleObject {
 		playerScoreLabel.text = gameInfo.getStageTotalScoreOfPlayer().ToString();
 		oppScoreLabel.text = gameInfo.getStageTotalScoreOfOpp().ToString();
 		
-	int	bonusCoin = gameInfo.getBonusCoin ();
-		coinBonusLabel.text = "+" + bonusCoin.ToString ();
+		coinBonusLabel.text = "+" + gameInfo.getBonusCoin ().ToString ();
 	}
 	
 	public override void startup() {

@@ -63,8 +63,7 @@ public class StageDataProvider : MonoBehaviour {
 		}
 		if(rD == null)	return 0;
 		// Float Range includes both ends; both curves are evaluated at the stage number.
-		float result = Random.Range(rD.windMinPerStage.Evaluate(stageNum) ,rD.windMaxPerStage.Evaluate(stageNum));
-		return result;
+		return Random.Range(rD.windMinPerStage.Evaluate(stageNum) ,rD.windMaxPerStage.Evaluate(stageNum));
 	}
 
 	public int getOppScore(int stageNum ,string tagStr = null) {
@@ -81,8 +80,7 @@ public class StageDataProvider : MonoBehaviour {
 		if(rD == null)	return 0;
 		// Int Range leaves out the max, so the top curve value itself is never returned; if min
 		// equals max, it returns min.
-		int result = Random.Range((int)rD.oppScoreMinPerStage.Evaluate(stageNum) ,(int)rD.oppScoreMaxPerStage.Evaluate(stageNum));
-		return result;
+		return Random.Range((int)rD.oppScoreMinPerStage.Evaluate(stageNum) ,(int)rD.oppScoreMaxPerStage.Evaluate(stageNum));
 	}
 
 	public string getTargetPath(int stageNum ,string tagStr = null) {

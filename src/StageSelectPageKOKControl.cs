@@ -203,8 +203,7 @@ public class StageSelectPageKOKControl : UIMenuControl {
 		switch(msg)
 		{
 		case DCMsgType.interact:
-			string strArg = arg as string;
-			int id = int.Parse(strArg);
+			int id = int.Parse(arg as string);
 			startStage(id);
 			break;
 		}

@@ -85,8 +85,7 @@ public class VideoADButton : DCAnimSimpleObject {
         // The date part as OADate is a whole day number; a larger value than the stored one means
         // a new day, which restores 3 views.
         double serverTime = ServerDT.Date.ToOADate();
-        double dataTime = userData.DailyAdDay;
-        if (serverTime > dataTime)
+        if (serverTime > userData.DailyAdDay)
         {
             userData.AdRubyNum = 3;
             userData.DailyAdDay = serverTime;
