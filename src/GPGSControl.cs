@@ -545,7 +545,7 @@ public class GPGSControl : MonoBehaviour {
 		UserData ud = GameControl.Instance.userData;
 		// Matches on GameControl.userID. When no row matches, or the ID hasn't been set, pud is
 		// null and both rank and score are recorded as 0.
-		GPGScore pud = scores.Find(GPGS=>GPGS.playerId == GameControl.userID);
+		GPGScore pud = scores.Find(score=>score.playerId == GameControl.userID);
 		
 		switch (currentTransmitEntity.transmitType) {
 		case "dailyLeaderBoard":

@@ -74,38 +74,38 @@ public class GameBGControl : DCAnimSimpleObject {
 			textureComponent.enabled = true;
 			// StageNum counts from 1. The modulo cycles the textures, e.g. stage 7 with 5 textures
 			// uses index 1. Every texture array used here must be non-empty.
-			int num = (GameControl.Instance.gameInfo.StageNum - 1) % sigleTexture.Length;
-			textureComponent.mainTexture = sigleTexture[num];
+			int textureIndex = (GameControl.Instance.gameInfo.StageNum - 1) % sigleTexture.Length;
+			textureComponent.mainTexture = sigleTexture[textureIndex];
 			break;
 
 		case DCGameMode.classicMode:
 			huntingGameFWComponent.gameObject.SetActive( false );
 			textureComponent.enabled = true;
-			num = (GameControl.Instance.gameInfo.StageNum - 1) % textures.Length;
-			textureComponent.mainTexture = textures[num];
+			textureIndex = (GameControl.Instance.gameInfo.StageNum - 1) % textures.Length;
+			textureComponent.mainTexture = textures[textureIndex];
 			break;
 			
 		case DCGameMode.kokMode:
 			huntingGameFWComponent.gameObject.SetActive( false );
 			textureComponent.enabled = true;
-			num = (GameControl.Instance.gameInfo.StageNum - 1) % kokTexture.Length;
-			textureComponent.mainTexture = kokTexture[num];
+			textureIndex = (GameControl.Instance.gameInfo.StageNum - 1) % kokTexture.Length;
+			textureComponent.mainTexture = kokTexture[textureIndex];
 			break;
 			
 		case DCGameMode.masterMode:
 			huntingGameFWComponent.gameObject.SetActive( false );
 			textureComponent.enabled = true;
-			num = (GameControl.Instance.gameInfo.StageNum - 1) % masterTextures.Length;
-			textureComponent.mainTexture = masterTextures[num];
+			textureIndex = (GameControl.Instance.gameInfo.StageNum - 1) % masterTextures.Length;
+			textureComponent.mainTexture = masterTextures[textureIndex];
 			break;
 		case DCGameMode.huntingMode:
 			// Hunting mode draws with its own two components. Both arrays take the same index, so
 			// huntingBgTexture needs at least as many entries as huntingFwTexture.
 			huntingGameFWComponent.gameObject.SetActive( true );
 			textureComponent.enabled = false;
-			num = (GameControl.Instance.gameInfo.StageNum - 1) % huntingFwTexture.Length;
-			huntingGameFWComponent.mainTexture = huntingFwTexture[num];
-			huntingGameBGComponent.mainTexture = huntingBgTexture[num];
+			textureIndex = (GameControl.Instance.gameInfo.StageNum - 1) % huntingFwTexture.Length;
+			huntingGameFWComponent.mainTexture = huntingFwTexture[textureIndex];
+			huntingGameBGComponent.mainTexture = huntingBgTexture[textureIndex];
 			break;
 
 		}

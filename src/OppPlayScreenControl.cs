@@ -185,12 +185,12 @@ public class OppPlayScreenControl : PlayModel {
 				// The radius puts the arrow in the middle of its score ring: score 10 lands at
 				// dist/2 and score 8 at 2.5 times dist. The angle is a whole degree from 0 to 359.
 				float AngleRand = UnityEngine.Random.Range (0, 360) * Mathf.Deg2Rad;
-				float multiple = dist / 2 + dist * (10 - pScore);
+				float radius = dist / 2 + dist * (10 - pScore);
 				
 				Transform Arrow = Instantiate (ArrowPref) as Transform;
 				Arrow.parent = targetCenter.transform;
 				Arrow.localScale = new Vector3 (1, 1, 1);
-				Arrow.localPosition = new Vector3 (multiple * Mathf.Cos (AngleRand), multiple * Mathf.Sin (AngleRand), 0);
+				Arrow.localPosition = new Vector3 (radius * Mathf.Cos (AngleRand), radius * Mathf.Sin (AngleRand), 0);
 				
 				ArrowList.Add (Arrow);
 				UITweener tween = Arrow.Find ("Anchor").GetComponent<UITweener> ();

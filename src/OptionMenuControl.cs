@@ -122,18 +122,18 @@ public class OptionMenuControl : UIMenuControl {
 			facebookLoginLocclize.key = "facebookLogin";
 			facebookLoginLabel.text = Localization.Get("facebookLogin");
 			
-			TitleMenuControl o;
+			TitleMenuControl titleMenu;
 			
 			if(Application.platform == RuntimePlatform.Android
 			   || Application.platform == RuntimePlatform.WindowsEditor) {
-				o = DCObjectProvider.Instance.getObject (DCObjectType.titleMenu) as TitleMenuControl;
+				titleMenu = DCObjectProvider.Instance.getObject (DCObjectType.titleMenu) as TitleMenuControl;
 			}
 			else {
-				o = DCObjectProvider.Instance.getObject (DCObjectType.titleMenu_ios) as TitleMenuControl;
+				titleMenu = DCObjectProvider.Instance.getObject (DCObjectType.titleMenu_ios) as TitleMenuControl;
 			}
 			
-			o.facebookBtn[0].SetActive(true);
-			o.facebookBtn[1].SetActive(false);
+			titleMenu.facebookBtn[0].SetActive(true);
+			titleMenu.facebookBtn[1].SetActive(false);
 		}
 	}
 	
@@ -149,18 +149,18 @@ public class OptionMenuControl : UIMenuControl {
 			twitterLoginLocclize.key = "twitterLogin";
 			twitterLoginLabel.text = Localization.Get("twitterLogin");
 			
-			TitleMenuControl o;
+			TitleMenuControl titleMenu;
 			
 			if(Application.platform == RuntimePlatform.Android
 			   || Application.platform == RuntimePlatform.WindowsEditor) {
-				o = DCObjectProvider.Instance.getObject (DCObjectType.titleMenu) as TitleMenuControl;
+				titleMenu = DCObjectProvider.Instance.getObject (DCObjectType.titleMenu) as TitleMenuControl;
 			}
 			else {
-				o = DCObjectProvider.Instance.getObject (DCObjectType.titleMenu_ios) as TitleMenuControl;
+				titleMenu = DCObjectProvider.Instance.getObject (DCObjectType.titleMenu_ios) as TitleMenuControl;
 			}
 			
-			o.twitterBtn[0].SetActive(true);
-			o.twitterBtn[1].SetActive(false);
+			titleMenu.twitterBtn[0].SetActive(true);
+			titleMenu.twitterBtn[1].SetActive(false);
 			
 		}
 	}

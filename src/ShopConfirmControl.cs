@@ -60,8 +60,8 @@ public class ShopConfirmControl : DCAnimSimpleObject
 			}
 			
 			//instantiate new item
-			GameObject instant = DCResourceManager.getObject(idata.referencePath);
-			GameObject item = Instantiate(instant) as GameObject;
+			GameObject prefab = DCResourceManager.getObject(idata.referencePath);
+			GameObject item = Instantiate(prefab) as GameObject;
 			
 			item.transform.parent = itemAnchor.transform;
 			item.transform.localScale = Vector3.one;

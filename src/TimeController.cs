@@ -4,7 +4,7 @@ public class TimeController : DCAnimSimpleObject {
 	public UISprite TimeObject;
 	public Transform scaleAnchor;
 	public float limitTime = 10.0f;
-	private float deltaTime=0.0f;
+	private float elapsedTime=0.0f;
 	private bool isCrossBow = false;
 		
 	#region 彈跳出現
@@ -34,7 +34,7 @@ public class TimeController : DCAnimSimpleObject {
 			this.isCrossBow = true;
 		}
 		// Restart the countdown on every startup.
-		deltaTime = 0.0f;
+		elapsedTime = 0.0f;
 		TimeObject.fillAmount = 1;
 		UITweener tw = transform.Find("anchor/Sprite (circle)").GetComponent<UITweener>();
 		// Set first so the ring tween runs the same 10 or 20 seconds as the fill.
@@ -47,11 +47,11 @@ public class TimeController : DCAnimSimpleObject {
 
 	#region 每幀
 	void Update () {
-		deltaTime+=Time.smoothDeltaTime;
+		elapsedTime+=Time.smoothDeltaTime;
         // Clamp so the fill stops at exactly 0.
-        if (deltaTime > this.limitTime) { deltaTime = this.limitTime; }
-        TimeObject.fillAmount = 1-(deltaTime/this.limitTime);
-        if(deltaTime>=this.limitTime){ baseOnActionEnd();}
+        if (elapsedTime > this.limitTime) { elapsedTime = this.limitTime; }
+        TimeObject.fillAmount = 1-(elapsedTime/this.limitTime);
+        if(elapsedTime>=this.limitTime){ baseOnActionEnd();}
 	}
 	#endregion
 }

@@ -85,7 +85,7 @@ public class UserDataControl : MonoBehaviour {
 	/// entries in that group wait. groupID must be 0 to 31 to fit the int bitmask.
 	/// </summary>
 	void transmitQueueUpdate() {
-		int localTemp = 0;
+		int busyGroup = 0;
 		
 		foreach(TransmitEntity tEntity in transmitQueue) {
 			if (tEntity.tState == TransState.complete) {
@@ -94,11 +94,11 @@ public class UserDataControl : MonoBehaviour {
 			}
 			
 			if (tEntity.tState == TransState.transmit)
-				localTemp = localTemp | (1 << tEntity.groupID);
+				busyGroup = busyGroup | (1 << tEntity.groupID);
 			
 			// Only entries behind a transmitting entry see its bit, so queue order decides who
 			// waits.
-			if (tEntity.tState == TransState.standby && (localTemp & (1 << tEntity.groupID)) == 0) {
+			if (tEntity.tState == TransState.standby && (busyGroup & (1 << tEntity.groupID)) == 0) {
 				executeTransmit(tEntity);
 				break;
 			}
@@ -200,7 +200,7 @@ public class UserDataControl : MonoBehaviour {
 	void loadScoresSucceededEvent(List<GPGScore> scores) {
 		// Only the local player's own entry is used. If it is absent, no rank keys are written for
 		// that board and the queue moves on.
-		GPGScore myScore = scores.Find(GPGS=>GPGS.playerId==GameControl.userID);
+		GPGScore myScore = scores.Find(score=>score.playerId==GameControl.userID);
 
 
 		if (myScore == null) {

@@ -8,5 +8,5 @@ namespace DCHandler
 	/// <summary>
 	/// WindController raises OnPlayStart with this type, passing the wind vector.
 	/// </summary>
-	public delegate void HandlerVector3(Vector3 num);
+	public delegate void HandlerVector3(Vector3 vec);
 }
