@@ -456,10 +456,10 @@ public class GameInfo {
 	}
 
 	public bool isCheckPointStage() {
-		// In default or classic mode every fifth stage up to 600 is a checkpoint, for example 5,
+		// In single or classic mode every fifth stage up to 600 is a checkpoint, for example 5,
 		// 10 … 600.
 		int m = StageNum % 5;
-		if((GameControl.Instance.gameMode == default(DCGameMode))||(GameControl.Instance.gameMode == DCGameMode.classicMode)) {
+		if((GameControl.Instance.gameMode == DCGameMode.singleMode)||(GameControl.Instance.gameMode == DCGameMode.classicMode)) {
 			if(m == 0 && StageNum <= 600)
 				return true;
 		}
