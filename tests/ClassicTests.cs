@@ -3,8 +3,8 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
-/// J3 (a classic stage from stage select to the result, then retry, game over, trophies, title)
-/// and J4 (aim and shoot), played through the example.
+/// A classic stage from stage select to the result, then retry, game over, trophies and title,
+/// and aiming and shooting, played through the example.
 /// </summary>
 public class ClassicTests {
 	const string toSelect = "wait 3\nclick Provider/titleMenu buttonAct_start\nwait 1\nclick Provider/selectGame buttonAct_classic\nwait 1\n";

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
-/// The other modes (J5-J9) played from the example by typed commands, each to its result.
+/// The other modes played from the example by typed commands, each to its result.
 /// </summary>
 public class ModeTests {
 	const string toModes = "click Provider/titleMenu buttonAct_start\nwait 1\n";

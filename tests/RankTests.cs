@@ -4,7 +4,7 @@ using System.Text;
 using Xunit;
 
 /// <summary>
-/// J14: a classic game's score goes to the daily board; the rank list, the title's rank panel and
+/// A classic game's score goes to the daily board; the rank list, the title's rank panel and
 /// the trophies show the rank; achievements reach Google Play and, on the Game Center path, Social.
 /// </summary>
 public class RankTests {

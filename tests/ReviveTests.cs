@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// J10 (revive when out of arrows, or give up) and J11 (pause menu), played through the example.
+/// Revive when out of arrows, or give up, and the pause menu, played through the example.
 /// </summary>
 public class ReviveTests {
 	const string masterStart = "wait 3\nclick Provider/titleMenu buttonAct_start\nwait 1\nclick Provider/selectGame buttonAct_master\nwait 1\n"

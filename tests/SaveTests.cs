@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Xunit;
 
 /// <summary>
-/// J15 (video ad for rubies, ad button) and J16 (save and reload), played through the example.
+/// The video ad for rubies and its button, and save and reload, played through the example.
 /// </summary>
 public class SaveTests {
 	const string modeSelect = "wait 3\nclick Provider/titleMenu buttonAct_start\nwait 1\n";

@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// J12 shop and J13 options, help and credits, played through the example's scenes.
+/// The shop, and options, help and credits, played through the example's scenes.
 /// </summary>
 public class ShopTests {
 	//! 상점: 탭, 둘러보기, 코인 부족 대화상자, 결제되지 않는 루비 팩, 루비로 코인, 코인으로 활(바로 장착), 가진 활 장착.

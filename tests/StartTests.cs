@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Xunit;
 
 /// <summary>
-/// J1 (start: loading scene to the title, update prompt) and J2 (menus), played through the example.
+/// The start (loading scene to the title, update prompt) and the menus, played through the example.
 /// </summary>
 public class StartTests {
 	static Dictionary<string, string> offline = new Dictionary<string, string> { { "WWW_REDIRECT", "http://127.0.0.1:1" } };
